@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class InitState_Minigame : InitState
+{
+    
+}

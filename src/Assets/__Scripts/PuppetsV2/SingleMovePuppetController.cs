@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class SingleMovePuppetController : AIPuppetController {
+
+	public string theMove;
+
+	void Execute()
+	{
+		if (Random.Range(0, 100) > 98)
+		{
+			SendCommand(theMove);
+		}
+		else
+		{
+			SendCommand(PuppetCommands.COMMAND_BLANK);
+		}
+	}
+
+
+}

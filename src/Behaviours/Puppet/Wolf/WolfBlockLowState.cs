@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class WolfBlockLowState: BlockLowPuppetState
+{
+	private void Start ()
+	{
+		mBlockType = 2;
+	}
+}

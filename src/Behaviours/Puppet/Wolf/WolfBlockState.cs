@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class WolfBlockState : BlockPuppetState
+{
+	void Start ()
+	{
+		mBlockType = 1;
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class LordShenBlockLowState : BlockLowPuppetState
+{
+    void Start()
+    {
+        mBlockType = BLOCK_LOW;
+    }
+}

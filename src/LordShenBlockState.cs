@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class LordShenBlockState : BlockPuppetState
+{
+    void Start()
+    {
+        mBlockType = BLOCK_HIGH;
+    }
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class LordShen_LowPunch : Attack
+{
+    public override void Setup()
+    {
+        mKnockback = new Vector3(20.0f, 20.0f, 0.0f);
+        mDamage = 2.0f;
+        mPriority = 1;
+        mAttackType = ATTACK_TYPE_HIGH;
+        mStunLength = 25;
+        mAttackType = ATTACK_TYPE_HIGH;
+        mAttacking = true;
+    }
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class AttackProjectile : Attack
+{
+    public AttackProjectile() : base()
+    {
+    }
+
+    public override void Setup()
+    {
+        mAttacking = false;
+        mAttackType = ATTACKTYPE_PROJECTILE;
+    }
+
+    static public AttackProjectile ATTACKPROJECTILE
+    {
+        get
+        {
+            AttackProjectile attackProjectile = ScriptableObject.CreateInstance("AttackProjectile") as AttackProjectile;
+            return attackProjectile;
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class AttackRecover : Attack
+{
+    public AttackRecover() : base()
+    {
+    }
+    
+    public override void Setup()
+    {
+        mAttacking = false;
+        mAttackType = ATTACKTYPE_RECOVER;
+    }
+    
+    static public AttackRecover ATTACKRECOVER
+    {
+        get {
+            AttackRecover attackRecover = ScriptableObject.CreateInstance("AttackRecover") as AttackRecover;
+            return attackRecover;
+        }
+    }
+}

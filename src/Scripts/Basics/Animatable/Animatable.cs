@@ -1,0 +1,47 @@
+using UnityEngine;
+
+public class Animatable  : EventDispatcher {
+	
+	public const string EVENT_ANIMATIONCOMPLETE = "animationComplete";
+	
+	public	Camera aCamera;	
+	public	Animation aAnimation;
+	
+	public bool hasCamera {
+		get {
+			if(aCamera){
+				return true;
+			}
+			else
+			{
+				return false;
+			}
+		}
+	}
+	
+	public Camera theCamera {
+		get {
+			return aCamera;
+		}
+	}
+	
+	void Awake () {
+		gameObject.active = false;
+		
+		aCamera.gameObject.active = false;
+	}
+	
+	public void Animate()
+	{
+		gameObject.active = true;
+		
+		aCamera.gameObject.active = true;
+		
+		aAnimation.Play();		
+	}
+	
+	public void AnimationComplete()
+	{
+		DispatchEvent(EVENT_ANIMATIONCOMPLETE);
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class GorrilaBlockLowState : BlockLowPuppetState
+{
+	private void Start()
+	{
+		mBlockType = 2;
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class GorrilaBlockState : BlockPuppetState
+{
+	private void Start()
+	{
+		mBlockType = 1;
+	}
+}
