@@ -341,7 +341,7 @@ public class LordShenAIPuppetController : AIPuppetController
         {
             if (mCurrentDistance == DISTANCE_AGAINST || mCurrentDistance == DISTANCE_CLOSE)
             {
-                if (aAttackPuppetState.currentAttackFrameData.attackType == Attack.ATTACK_TYPE_LOW)
+                if (aAttackPuppetState.currentAttackFrameData.attackType == Attack.ATTACKTYPE_LOW)
                 {
                     mPuppet.Command("DownBlock");
                 }

@@ -6,7 +6,7 @@ public class LordShenChargeState : AttackPuppetState {
 	void Start () {
 		mRunVelocity = 30.0f;
 		mAttackFrameData = new Attack[stateAnimationLength + 1];
-		Gorrila2_HandstandKick lAttack = (Gorrila2_HandstandKick)ScriptableObject.CreateInstance("Gorrila2_HandstandKick");
+		LordShen_HandstandKick lAttack = (LordShen_HandstandKick)ScriptableObject.CreateInstance("LordShen_HandstandKick");
 		for(int i = 0; i < mAttackFrameData.Length; i++)
 		{
 			mAttackFrameData[i] = AttackStartup.ATTACKSTARTUP;

@@ -3,7 +3,7 @@ using UnityEngine;
 public class LordShenJumpState : JumpMovePuppetState {
     
 	void Start () {
-        mPunchAttack = (Attack)ScriptableObject.CreateInstance("Gorrila_JumpPunch");
-        mKickAttack = (Attack)ScriptableObject.CreateInstance("Gorrila_JumpKick");
+        mPunchAttack = (Attack)ScriptableObject.CreateInstance("LordShen_JumpPunch");
+        mKickAttack = (Attack)ScriptableObject.CreateInstance("LordShen_JumpKick");
 	}
 }

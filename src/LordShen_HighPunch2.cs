@@ -6,7 +6,7 @@ public class LordShen_HighPunch2 : Attack {
 		mKnockback = new Vector3(5.0f, 20.0f, 0.0f);
 		mDamage = 4.0f;
 		mPriority = 1;
-		mAttackType = ATTACK_TYPE_HIGH;
+		mAttackType = ATTACKTYPE_HIGH;
 		mStunLength = 15;
 		mAttacking = true;
 		mKnockdown = false;

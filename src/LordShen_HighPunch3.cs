@@ -6,7 +6,7 @@ public class LordShen_HighPunch3 : Attack {
 		mKnockback = new Vector3(80.0f, -10.0f, 0.0f);
 		mDamage = 7.0f;
 		mPriority = 10;
-		mAttackType = ATTACK_TYPE_HIGH;
+		mAttackType = ATTACKTYPE_HIGH;
 		mStunLength = 25;
 		mKnockdown = true;
 		mAttacking = true;

@@ -4,7 +4,7 @@ public class LordShen_JumpKick : Attack {
 	
 	public override void Setup () {
 		mKnockback = new Vector3(15.0f, 40.0f, 0.0f);
-		mAttackType = ATTACK_TYPE_OVERHEAD;
+		mAttackType = ATTACKTYPE_AIR;
 		mDamage = 7.0f;
 		mPriority = 1;
 		mStunLength = 25;

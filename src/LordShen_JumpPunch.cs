@@ -3,7 +3,7 @@ using UnityEngine;
 public class LordShen_JumpPunch : Attack {
 	
 	public override void Setup () {
-		mAttackType = ATTACK_TYPE_OVERHEAD;
+		mAttackType = ATTACKTYPE_AIR;
 		mKnockback = new Vector3(15.0f, 40.0f, 0.0f);
 		mDamage = 7.0f;
 		mPriority = 1;

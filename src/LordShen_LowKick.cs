@@ -7,7 +7,7 @@ public class LordShen_LowKick : Attack {
         mKnockback = new Vector3(20.0f, 48.0f, 0.0f);
         mDamage = 7.0f;
 		mPriority = 1;
-		mAttackType = ATTACK_TYPE_LOW;
+		mAttackType = ATTACKTYPE_LOW;
 		mStunLength = 20;
 		mKnockdown = true;
         mAttacking = true;

@@ -7,9 +7,9 @@ public class LordShen_LowPunch : Attack
         mKnockback = new Vector3(20.0f, 20.0f, 0.0f);
         mDamage = 2.0f;
         mPriority = 1;
-        mAttackType = ATTACK_TYPE_HIGH;
+        mAttackType = ATTACKTYPE_HIGH;
         mStunLength = 25;
-        mAttackType = ATTACK_TYPE_HIGH;
+        mAttackType = ATTACKTYPE_HIGH;
         mAttacking = true;
     }
 }

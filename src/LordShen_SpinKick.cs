@@ -7,7 +7,7 @@ public class LordShen_SpinKick : Attack {
 		mDamage = 7.0f;
 		mPriority = 1;
         mStunLength = 25;
-		mAttackType = ATTACK_TYPE_HIGH;
+		mAttackType = ATTACKTYPE_HIGH;
 		mKnockdown = true;
 		mAttacking = true;
         mAntiAir = true;

@@ -425,7 +425,7 @@ public class WolfAIPuppetController : AIPuppetController
 
         if (Random.Range(1, 100) > 88)
         {
-            if (aAttackPuppetState.currentAttackFrameData.attackType == Attack.ATTACKDOWN)
+            if (aAttackPuppetState.currentAttackFrameData.attackType == Attack.ATTACKTYPE_LOW)
             {
                 mPuppet.Command("DownBlock");
             }

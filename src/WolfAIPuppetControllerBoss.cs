@@ -389,7 +389,7 @@ public class WolfAIPuppetControllerBoss : AIPuppetController
 
         if (Random.Range(1, 100) > 60)
         {
-            if (aAttackPuppetState.currentAttackFrameData.attackType == Attack.ATTACKDOWN)
+            if (aAttackPuppetState.currentAttackFrameData.attackType == Attack.ATTACKTYPE_LOW)
             {
                 if (mCurrentDistance == DISTANCE_AGAINST || mCurrentDistance == DISTANCE_CLOSE)
                 {

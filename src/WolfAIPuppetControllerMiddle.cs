@@ -380,7 +380,7 @@ public class WolfAIPuppetControllerMiddle : AIPuppetController
 
         if (Random.Range(1, 100) > 70)
         {
-            if (aAttackPuppetState.currentAttackFrameData.attackType == Attack.ATTACKDOWN)
+            if (aAttackPuppetState.currentAttackFrameData.attackType == Attack.ATTACKTYPE_LOW)
             {
                 if (mCurrentDistance == DISTANCE_AGAINST || mCurrentDistance == DISTANCE_CLOSE)
                 {

@@ -25,7 +25,7 @@ public class ActionsController : EventDispatcher
 	// PUBLIC FUNCTIONS
 	//--------------------------------------
 	
-	public BasicAction AddAction(BasicAction aAction, bool aRemoveCopies)
+	public BasicAction AddAction(BasicAction aAction, bool aRemoveCopies = false)
 	{
 		// check for copies
 		if(aRemoveCopies==true)

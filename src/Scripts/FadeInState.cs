@@ -1,5 +1,4 @@
 using UnityEngine;
- using KungFu;
  
  public class FadeInState : KungFuFightState
  {

@@ -461,7 +461,7 @@ public class GameplayState_Tutorial : GameplayState
     {
         mLeftPuppet.Command("Blank");
         mLeftPuppet.ResetListeners();
-        mLeftPuppet.AddEventListener(this, aFunction, "stateComplete");
+        mLeftPuppet.AddEventListener(this, aFunction, "stateCompleted");
     }
 
     protected void ResetPuppetAction()

@@ -153,7 +153,7 @@ public class GameplayState : KungFuFightState
 	}
 	protected virtual void CheckForProjectile(Puppet aPuppet){
 		AttackPuppetState attackState = (AttackPuppetState)aPuppet.currentState;
-		if(attackState.currentAttackFrameData.attackType == Attack.PROJECTILE){
+		if(attackState.currentAttackFrameData.attackType == Attack.ATTACKTYPE_PROJECTILE){
 			CreateProjectile((AttackProjectileState)attackState, aPuppet);
 		}
 	}

@@ -6,7 +6,7 @@ public class Po_HighPunch1 : Attack {
 		mKnockback = new Vector3(0, 20, 0);
 		mDamage = 2;
 		mPriority = 1;
-		mAttackType = Hit_Type.HIGH;
+		mAttackType = ATTACKTYPE_HIGH;
 		mStunLength = 15;
 		mAttacking = true;
 		mComboChain = 1;

@@ -6,7 +6,7 @@ public class Po_HighPunch2 : Attack {
 		mKnockback = new Vector3(5, 20, 0);
 		mDamage = 4;
 		mPriority = 1;
-		mAttackType = Hit_Type.HIGH;
+		mAttackType = ATTACKTYPE_HIGH;
 		mStunLength = 20;
 		mAttacking = true;
 		mComboChain = 2;

@@ -6,7 +6,7 @@ public class Po_HighPunch3 : Attack {
 		mKnockback = new Vector3(20, 20, 0);
 		mDamage = 7;
 		mPriority = 1;
-		mAttackType = Hit_Type.HIGH;
+		mAttackType = ATTACKTYPE_HIGH;
 		mStunLength = 25;
 		mKnockdown = true;
 		mAttacking = true;

@@ -3,7 +3,7 @@ using UnityEngine;
 public class Po_JumpKick : Attack {
 	// Use this for initialization
 	public override void Setup () {
-		mAttackType = Hit_Type.AIR;
+		mAttackType = ATTACKTYPE_AIR;
 		mKnockback = new Vector3(15, 40, 0);
 		mDamage = 7;
 		mPriority = 1;

@@ -6,7 +6,7 @@ public class Po_LowKick : Attack {
 		mKnockback = new Vector3(40, 30, 0);
 		mDamage = 2;
 		mPriority = 1;
-		mAttackType = Hit_Type.LOW;
+		mAttackType = ATTACKTYPE_LOW;
 		mStunLength = 20;
 		mKnockdown = true;
 		mAttacking = true;

@@ -6,9 +6,9 @@ public class Po_LowPunch : Attack {
 		mKnockback = new Vector3(20, 20, 0);
 		mDamage = 2;
 		mPriority = 1;
-		mAttackType = Hit_Type.HIGH;
+		mAttackType = ATTACKTYPE_HIGH;
 		mStunLength = 25;
-		mAttackType = Hit_Type.HIGH;
+		mAttackType = ATTACKTYPE_HIGH;
 		mAttacking = true;
 		mComboChain = 0;
 	}

@@ -7,7 +7,7 @@ public class Po_SpinKick : Attack {
 		mDamage = 7;
 		mPriority = 1;
 		mStunLength = 25;
-		mAttackType = Hit_Type.HIGH;
+		mAttackType = ATTACKTYPE_HIGH;
 		mKnockdown = true;
 		mAttacking = true;
 		mAntiAir = true;

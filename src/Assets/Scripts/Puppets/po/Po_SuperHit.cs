@@ -7,7 +7,7 @@ public class Po_SuperHit : AttackSuper {
 		mDamage = 10;
 		mPriority = 10;
 		mStunLength = 25;
-		mAttackType = Hit_Type.SUPER;
+		mAttackType = ATTACKTYPE_SUPER;
 		mKnockdown = true;
 		mAttacking = true;
 		mAntiAir = true;

@@ -371,7 +371,7 @@ public class Globals : MonoBehaviour {
 		get {
 			Hashtable retval = new Hashtable();
 			retval.Add("PrefabLocation", "PuppetPrefabs/Gorilla3");
-			retval.Add("AIController", "GorrilaAIPuppetController");
+			retval.Add("AIController", "GorrilaAIPuppetControllerBoss");
 			retval.Add("2DIconName", "Screens/GameScreen/CharacterIconsRight/Gorilla3");
 			retval.Add("NameTexture", "Screens/GameScreen/CharacterNames/GorillaBoss");
 			retval.Add("EndingScene", "MinigamePreview_Gorrila");

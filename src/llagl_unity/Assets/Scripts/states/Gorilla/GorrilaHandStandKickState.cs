@@ -9,7 +9,7 @@ public class GorrilaHandStandKickState : AttackPuppetState
 	private void Start()
 	{
 		mAttackFrameData = new Attack[stateAnimationLength+1];	
-		Gorrila2_HandstandKick attack = (Gorrila2_HandstandKick)ScriptableObject.CreateInstance("Gorrila2_HandstandKick");
+		LordShen_HandstandKick attack = (LordShen_HandstandKick)ScriptableObject.CreateInstance("LordShen_HandstandKick");
 		
 		//startup for every frame
 		for(int i = 0; i < mAttackFrameData.Length; ++i)

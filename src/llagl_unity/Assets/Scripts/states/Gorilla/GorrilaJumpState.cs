@@ -6,8 +6,8 @@ public class GorrilaJumpState : JumpMovePuppetState
 	#region framedata
 	private void Start()
 	{
-		mPunchAttack = (Attack)ScriptableObject.CreateInstance("Gorrila_JumpPunch");
-		mKickAttack = (Attack)ScriptableObject.CreateInstance("Gorrila_JumpKick");
+		mPunchAttack = (Attack)ScriptableObject.CreateInstance("LordShen_JumpPunch");
+		mKickAttack = (Attack)ScriptableObject.CreateInstance("LordShen_JumpKick");
 	}
 	#endregion
 }

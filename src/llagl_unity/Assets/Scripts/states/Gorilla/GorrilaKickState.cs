@@ -7,7 +7,7 @@ public class GorrilaKickState : AttackPuppetState
 	{
 		
 		mAttackFrameData = new Attack[stateAnimationLength+1];	
-		Gorrila_HighKick attack = (Gorrila_HighKick)ScriptableObject.CreateInstance("Gorrila_HighKick");
+		LordShen_HighKick attack = (LordShen_HighKick)ScriptableObject.CreateInstance("LordShen_HighKick");
 		
 		//startup for every frame
 		for(int i = 0; i < mAttackFrameData.Length; ++i)

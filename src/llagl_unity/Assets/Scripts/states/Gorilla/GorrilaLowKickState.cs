@@ -10,7 +10,7 @@ public class GorrilaLowKickState : AttackPuppetState
 	private void Start()
 	{
 		mAttackFrameData = new Attack[stateAnimationLength+1];	
-		Gorrila_LowKick attack = (Gorrila_LowKick)ScriptableObject.CreateInstance("Gorrila_LowKick");
+		LordShen_LowKick attack = (LordShen_LowKick)ScriptableObject.CreateInstance("LordShen_LowKick");
 		
 		//startup for every frame
 		for(int i = 0; i < mAttackFrameData.Length; ++i)

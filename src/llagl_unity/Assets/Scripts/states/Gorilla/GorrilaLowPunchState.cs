@@ -6,7 +6,7 @@ public class GorrilaLowPunchState : AttackPuppetState
 	private void Start()
 	{
 		mAttackFrameData = new Attack[stateAnimationLength+1];	
-		Gorrila_LowPunch attack = (Gorrila_LowPunch)ScriptableObject.CreateInstance("Gorrila_LowPunch");
+		LordShen_LowPunch attack = (LordShen_LowPunch)ScriptableObject.CreateInstance("LordShen_LowPunch");
 		
 		//startup for every frame
 		for(int i = 0; i < mAttackFrameData.Length; ++i)

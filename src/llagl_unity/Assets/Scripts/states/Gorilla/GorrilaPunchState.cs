@@ -10,7 +10,7 @@ public class GorrilaPunchState : AttackPuppetState
 	private void Start()
 	{
 		mAttackFrameData = new Attack[stateAnimationLength+1];	
-		Gorrila_HighPunch1 attack = (Gorrila_HighPunch1)ScriptableObject.CreateInstance("Gorrila_HighPunch1");
+		LordShen_HighPunch1 attack = (LordShen_HighPunch1)ScriptableObject.CreateInstance("LordShen_HighPunch1");
 		
 		//startup for every frame
 		for(int i = 0; i < mAttackFrameData.Length; ++i)

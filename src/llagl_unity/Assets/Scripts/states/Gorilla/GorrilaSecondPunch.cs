@@ -10,7 +10,7 @@ public class GorrilaSecondPunch : AttackPuppetState
 	private void Start()
 	{
 		mAttackFrameData = new Attack[stateAnimationLength + 1];	
-		Gorrila_HighPunch2 attack = (Gorrila_HighPunch2)ScriptableObject.CreateInstance("Gorrila_HighPunch2");
+		LordShen_HighPunch2 attack = (LordShen_HighPunch2)ScriptableObject.CreateInstance("LordShen_HighPunch2");
 		
 		
 		//startup for every frame

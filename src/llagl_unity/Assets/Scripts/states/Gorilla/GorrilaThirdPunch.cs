@@ -9,7 +9,7 @@ public class GorrilaThirdPunch : AttackPuppetState
 	private void Start()
 	{
 		mAttackFrameData = new Attack[stateAnimationLength+1];	
-		Gorrila_HighPunch3 attack = (Gorrila_HighPunch3)ScriptableObject.CreateInstance("Gorrila_HighPunch3");
+		LordShen_HighPunch3 attack = (LordShen_HighPunch3)ScriptableObject.CreateInstance("LordShen_HighPunch3");
 		
 		//startup for every frame
 		for(int i = 0; i < mAttackFrameData.Length; ++i)

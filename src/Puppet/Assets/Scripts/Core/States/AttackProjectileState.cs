@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class AttackProjectileState : AttackPuppetState
+{
+	public GameObject projectilePrefab;
+	public Vector3 projectileOffset;
+}

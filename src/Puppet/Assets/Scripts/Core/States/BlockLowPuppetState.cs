@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class BlockLowPuppetState : BlockPuppetState
+{
+	public BlockLowPuppetState()
+	{
+		mBlockType = BLOCK_LOW;
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class WinPuppetState : PuppetState
+{
+	public override bool holdsPuppet
+	{
+		get { return true; }
+	}
+}
