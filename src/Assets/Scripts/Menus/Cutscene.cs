@@ -17,7 +17,7 @@ public class Cutscene : MonoBehaviour
 
     private void Awake()
     {
-        string sprite = (string)Globals.GETCURRENTLEVELINFO["SlidingTexture"];
+        string sprite = (string)((Hashtable)Globals.GETCURRENTLEVELINFO["Opponent"])["SlidingTexture"];
         Texture texture = (Texture2D)Resources.Load(sprite);
         opponentGuiTexture.texture = texture;
 

@@ -1,0 +1,67 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Starts a scene of the game as the example does, with the game's static state as at a fresh start.
+static class Game
+{
+	public static void Start(string aScene)
+	{
+		Environment.SetEnvironmentVariable("KUNGFU_PREFS", Path.Combine(Path.GetTempPath(), "kungfufight-tests.prefs"));
+		Host.Reset();
+		Host.ResetPrefs();
+		Globals.CURRENTLEVEL = 7;
+		Globals.PLAYER_SCORE = 0;
+		Globals.ROUND_SCORE = 0;
+		Globals.ISMUTED = false;
+		Globals.MUSIC = null;
+		Globals.TUTORIAL_PLAYED = false;
+		Globals.ARCADEMODE_STATE = Globals.ARCADEMODE_STATE_UNLOCKED;
+		Globals.GAMEMODE = Globals.GAMEMODE_STORY;
+		Globals.ARCADE_OPPONENTNAME = Globals.CHARACTER_NAME_SECRET;
+		Globals.ARCADE_STAGENAME = null;
+		UnityEngine.Random.seed = 7;
+		Scenes.RegisterAll();
+		Host.LoadScene(aScene);
+	}
+	
+	public static void Hold(int aFrames, params KeyCode[] aKeys)
+	{
+		Host.Hold(aKeys);
+		Host.Step(aFrames);
+		Host.Hold();
+	}
+	
+	public static void Click(string aName)
+	{
+		Assert.True(Host.Click(aName), "no active object " + aName);
+	}
+	
+	public static T Get<T>(string aName) where T : Component
+	{
+		return (T)GameObject.Find(aName).GetComponent(typeof(T));
+	}
+	
+	public static KungFuFightWorld world
+	{
+		get { return (KungFuFightWorld)BasicWorld.INSTANCE; }
+	}
+	
+	// a stage after "Fight": Po on the left, the opponent on the right, the gameplay state running
+	public static void Fight(string aOpponent)
+	{
+		Start("Init");
+		Globals.GAMEMODE = Globals.GAMEMODE_ARCADE;
+		Globals.ARCADE_OPPONENTNAME = aOpponent;
+		Globals.ARCADE_STAGENAME = Globals.STAGE_NAME_1;
+		Host.LoadScene("ValleyOfPeace");
+		for(int i = 0; i < 60 && !(world.stateController.state is GameplayState); i++)
+		{
+			Host.Step(20);
+		}
+		Assert.IsAssignableFrom<GameplayState>(world.stateController.state);
+	}
+}
