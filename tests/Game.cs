@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using UnityEngine;
 using Xunit;
+using System.Reflection;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -54,6 +55,7 @@ static class Game
 	public static void Fight(string aOpponent)
 	{
 		Start("Init");
+		Host.Step(2);
 		Globals.GAMEMODE = Globals.GAMEMODE_ARCADE;
 		Globals.ARCADE_OPPONENTNAME = aOpponent;
 		Globals.ARCADE_STAGENAME = Globals.STAGE_NAME_1;
@@ -63,5 +65,35 @@ static class Game
 			Host.Step(20);
 		}
 		Assert.IsAssignableFrom<GameplayState>(world.stateController.state);
+	}
+}
+
+// Fight helpers: the opponent's AI swapped for one that sends nothing, so a test decides what each puppet does.
+static class Fighters
+{
+	public static Puppet po
+	{
+		get { return Game.world.leftPuppet; }
+	}
+	
+	public static Puppet opponent
+	{
+		get { return Game.world.rightPuppet; }
+	}
+	
+	public static void QuietOpponent()
+	{
+		BasicState lState = Game.world.stateController.state;
+		AIPuppetController lQuiet = (AIPuppetController)Game.world.gameObject.AddComponent(typeof(SingleMovePuppetController));
+		lQuiet.SetPuppet(opponent);
+		lQuiet.SetOpponent(po);
+		lState.GetType().GetField("aiController", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(lState, lQuiet);
+	}
+	
+	public static void FaceToFace(float aDistance)
+	{
+		po.transform.position = new Vector3(0, 0, 0);
+		opponent.transform.position = new Vector3(aDistance, 0, 0);
+		Host.Step(1);
 	}
 }

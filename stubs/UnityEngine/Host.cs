@@ -204,6 +204,8 @@ namespace UnityEngine
 			// 4) Update
 			ForEachScript("Update");
 
+			// 5) LateUpdate: no script has one
+
 			// 6) animations, audio and particles move on
 			foreach (Component c in components.ToArray())
 			{

@@ -278,7 +278,7 @@ namespace UnityEngine
 	public class ParticleEmitter : Component
 	{
 		public bool emit = true;
-		public float energy = 1f;
+		internal float energy = 1f;   // seconds a particle lives
 		readonly List<Particle> mParticles = new List<Particle>();
 		internal bool emitted;
 
