@@ -27,6 +27,7 @@ public class KungFuFightWorld : BasicWorld {
 	private void Start() {
 		closeButton.AddEventListener(this, "OnCloseClicked", "onMouseDown");
 		helpButton.AddEventListener(this, "OnHelpClicked", "onMouseDown");
+		muteButton.AddEventListener(this, "OnMuteClicked", "onMouseDown");
 	}
 	protected void OnMuteClicked(EventObject eo) {
 		Globals.TOGGLEMUTE();
