@@ -36,6 +36,16 @@ static class Game
 		Host.Hold();
 	}
 	
+	// runs frames until the condition holds (at most aFrames)
+	public static void Until(System.Func<bool> aCondition, int aFrames)
+	{
+		for(int i = 0; i < aFrames && !aCondition(); i++)
+		{
+			Host.Step(1);
+		}
+		Assert.True(aCondition(), "not reached in " + aFrames + " frames");
+	}
+	
 	public static void Click(string aName)
 	{
 		Assert.True(Host.Click(aName), "no active object " + aName);

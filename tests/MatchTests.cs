@@ -1,0 +1,55 @@
+using UnityEngine;
+using Xunit;
+
+public class MatchTests
+{
+	static void WinRound()
+	{
+		Game.Until(() => Game.world.stateController.state is GameplayState, 1500);
+		Game.Hold(2, KeyCode.Backspace, KeyCode.Z);
+		Game.Until(() => GameObject.Find("Button_Continue"), 1500);
+		Assert.Null(GameObject.Find("Button_PlayAgain"));
+		Game.Click("Button_Continue");
+	}
+	
+	[Fact]
+	public void TwoWonRoundsAgainstTheWolfBossLeadToItsEndingSceneWithTheScore()
+	{
+		Game.Fight(Globals.CHARACTER_NAME_WOLF3);
+		Globals.CURRENTLEVEL = 3;
+		WinRound();
+		Game.Until(() => Game.world.stateController.state is ShowRoundMessageState, 600);
+		WinRound();
+		Game.Until(() => Host.sceneName == "MinigamePreview_Wolf", 600);
+		Assert.Equal(4, Globals.CURRENTLEVEL);
+		Assert.True(Globals.PLAYER_SCORE > 0);
+	}
+	
+	[Fact]
+	public void TheDecisionGoesToTheHealthierPuppetAndATieToPo()
+	{
+		Game.Fight(Globals.CHARACTER_NAME_WOLF1);
+		Fighters.QuietOpponent();
+		DecisionState lDecision = (DecisionState)Game.world.GetComponent(typeof(DecisionState));
+		Fighters.po.health = 40;
+		Fighters.opponent.health = 60;
+		Game.world.stateController.ChangeState(lDecision);
+		Assert.Same(Fighters.opponent, lDecision.winningPuppet);
+		Assert.Equal(1, lDecision.rightRoundWins);
+		
+		Fighters.po.health = 50;
+		Fighters.opponent.health = 50;
+		Game.world.stateController.ChangeState(lDecision);
+		Assert.Same(Fighters.po, lDecision.winningPuppet);
+		Assert.Equal(1, lDecision.leftRoundWins);
+	}
+	
+	[Fact]
+	public void TheTimerRunningOutEndsTheRound()
+	{
+		Game.Fight(Globals.CHARACTER_NAME_WOLF1);
+		Fighters.QuietOpponent();
+		Game.Until(() => Game.world.stateController.state is DecisionState, 61 * 60);
+		Assert.Equal("0", Game.Get<GUIText>("Text_Timer").text);
+	}
+}
