@@ -53,3 +53,34 @@ public class MatchTests
 		Assert.Equal("0", Game.Get<GUIText>("Text_Timer").text);
 	}
 }
+
+public class AITests
+{
+	class DistanceProbe : AIPuppetController
+	{
+		public string bucket;
+		protected override void OpponentAgainst() { bucket = DISTANCE_AGAINST; }
+		protected override void OpponentNear() { bucket = DISTANCE_CLOSE; }
+		protected override void OpponentMedium() { bucket = DISTANCE_MEDIUM; }
+		protected override void OpponentFar() { bucket = DISTANCE_FAR; }
+	}
+	
+	[Fact]
+	public void TheAIActsByTheDistanceToItsOpponent()
+	{
+		Game.Fight(Globals.CHARACTER_NAME_WOLF1);
+		Fighters.QuietOpponent();
+		DistanceProbe lProbe = (DistanceProbe)Game.world.gameObject.AddComponent(typeof(DistanceProbe));
+		lProbe.SetPuppet(Fighters.opponent);
+		lProbe.SetOpponent(Fighters.po);
+		float[] lDistances = { 6.4f, 6.5f, 9.9f, 10f, 19.9f, 20f };
+		string[] lBuckets = { AIPuppetController.DISTANCE_AGAINST, AIPuppetController.DISTANCE_CLOSE, AIPuppetController.DISTANCE_CLOSE,
+			AIPuppetController.DISTANCE_MEDIUM, AIPuppetController.DISTANCE_MEDIUM, AIPuppetController.DISTANCE_FAR };
+		for(int i = 0; i < lDistances.Length; i++)
+		{
+			Fighters.opponent.transform.position = Fighters.po.position + new Vector3(lDistances[i], 0, 0);
+			lProbe.Execute(1);
+			Assert.Equal(lBuckets[i], lProbe.bucket);
+		}
+	}
+}

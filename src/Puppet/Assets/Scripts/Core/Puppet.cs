@@ -47,6 +47,7 @@ public class Puppet : EventDispatcher
 	protected float mSuper;
 	protected int mDirection = -1;
 	protected bool mFrozen;
+	protected bool mCompleting;
 	protected int mStateStep;
 	protected PuppetState mCurrentState;
 	protected CharacterController mCharacterController;
@@ -125,10 +126,12 @@ public class Puppet : EventDispatcher
 	
 	public void ChangeState(PuppetState aState)
 	{
-		if(mCurrentState && mCurrentState != idleState && mCurrentState != aState)
+		if(mCurrentState && mCurrentState != idleState && mCurrentState != aState && !mCompleting)
 		{
-			// listeners see the state that has just completed
+			// listeners see the state that has just completed; a listener that commands the puppet changes it once
+			mCompleting = true;
 			DispatchEvent(EVENT_STATECOMPLETED);
+			mCompleting = false;
 		}
 		
 		if(mCurrentState)
