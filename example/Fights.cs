@@ -154,9 +154,9 @@ public static class Fights
 		GameObject go = Ui.Obj("HUD", null, Vector3.zero);
 		HUD hud = go.AddComponent<HUD>();
 		hud.timerText = Ui.Text("Text_Timer", go, "60");
-		hud.leftHealthBar = Bar("HealthBar_Left", go, "Screens/GameScreen/HealthBar", new Rect(-330, 200, 300, 20), true, false);
+		hud.leftHealthBar = Bar("HealthBar_Left", go, "Screens/GameScreen/HealthBar", new Rect(0, 200, 300, 20), true, false);
 		hud.rightHealthBar = Bar("HealthBar_Right", go, "Screens/GameScreen/HealthBar", new Rect(30, 200, 300, 20), false, false);
-		hud.leftSuperBar = Bar("SuperBar_Left", go, "Screens/GameScreen/SuperBar", new Rect(-330, -220, 200, 12), true, true);
+		hud.leftSuperBar = Bar("SuperBar_Left", go, "Screens/GameScreen/SuperBar", new Rect(0, -220, 200, 12), true, true);
 		hud.rightSuperBar = Bar("SuperBar_Right", go, "Screens/GameScreen/SuperBar", new Rect(130, -220, 200, 12), false, true);
 		hud.mLeftIcon = Tex("Icon_Left", go, "Screens/GameScreen/CharacterIconsLeft/Blank", new Rect(-400, 180, 64, 64));
 		hud.mRightIcon = Tex("Icon_Right", go, "Screens/GameScreen/CharacterIconsRight/Blank", new Rect(336, 180, 64, 64));
@@ -194,9 +194,7 @@ public static class Fights
 				go.AddComponent<Rotator>();
 				continue;
 			}
-			Material material = new Material();
-			material.name = "Materials/" + kind[1];
-			go.AddComponent<Renderer>().material = material;
+			go.AddComponent<MeshRenderer>().material = new Material("Materials/" + kind[1]);
 			go.AddComponent<AnimateTexture>();
 		}
 	}
@@ -262,8 +260,8 @@ public static class Fights
 			preview.gameCenter = Ui.Obj("GameCenter", null, Vector3.zero).transform;
 			preview.gameCamera = (KungFuCamera)camera.GetComponent(typeof(KungFuCamera));
 			preview.preGameCameras = new Animatable[] {
-				PreviewCamera("Camera_PreGame1", new Vector3(-30, 20, -40), 1.5f),
-				PreviewCamera("Camera_PreGame2", new Vector3(30, 12, -30), 1.5f) };
+				PreviewCamera("Camera_PreGame1", new Vector3(-30, 20, -40), 2),
+				PreviewCamera("Camera_PreGame2", new Vector3(30, 12, -30), 2) };
 			preview.leftPuppetAnimatable = PreviewCamera("Camera_LeftPuppet", new Vector3(-22, 4, -10), 0.5f);
 			preview.rightPuppetAnimatable = PreviewCamera("Camera_RightPuppet", new Vector3(22, 4, -10), 0.5f);
 			init.nextState = preview;
@@ -298,7 +296,8 @@ public static class Fights
 		{
 			ResultsMessageState r = go.AddComponent<ResultsMessageState>();
 			r.resultsMessagePrefab = resultsMessage;
-			r.loopState = init;
+			// the next round starts with the fade that lifts the black screen this state has animated out
+			r.loopState = fade;
 			r.countEffect = Ui.Sound("sounds/count");
 			// a minigame is one round and doesn't count as a level
 			r.increaseLevel = arcade;
