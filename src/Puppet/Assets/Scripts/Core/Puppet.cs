@@ -99,11 +99,6 @@ public class Puppet : EventDispatcher
 		get { return mCurrentState; }
 	}
 	
-	private void Awake()
-	{
-		mCharacterController = (CharacterController)GetComponent(typeof(CharacterController));
-	}
-	
 	//--------------------------------------
 	// COMMANDS AND STATES
 	//--------------------------------------
