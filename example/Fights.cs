@@ -189,13 +189,9 @@ public static class Fights
 		{
 			string[] kind = stage[i].Split(':');
 			GameObject go = Ui.Obj(kind[1], null, new Vector3(-30 + 20 * i, 15, 30));
-			if (kind[0] == "Rotator")
-			{
-				go.AddComponent<Rotator>();
-				continue;
-			}
 			go.AddComponent<MeshRenderer>().material = new Material("Materials/" + kind[1]);
-			go.AddComponent<AnimateTexture>();
+			if (kind[0] == "Rotator") go.AddComponent<Rotator>();
+			else go.AddComponent<AnimateTexture>();
 		}
 	}
 

@@ -56,11 +56,11 @@ public static class Puppets
 		return clips;
 	}
 
-	// A particle effect that removes itself when its particles are gone.
+	// A particle effect; one that autodestructs is a one-shot burst that removes itself when its particles are gone.
 	static GameObject Particles(string name, GameObject parent, bool autodestruct)
 	{
 		GameObject go = Ui.Obj(name, parent, Vector3.zero);
-		go.AddComponent<ParticleEmitter>();
+		go.AddComponent<ParticleEmitter>().oneShot = autodestruct;
 		go.AddComponent<ParticleAnimator>().autodestruct = autodestruct;
 		return go;
 	}

@@ -71,7 +71,8 @@ namespace UnityEngine
 			return true;
 		}
 
-		// The renderer stand-in: what the screen shows, as text.
+		// The renderer stand-in: what the screen shows, as text (texts in a colour but white with it, the cameras with where they face, meshes with their material's offset and alpha, and
+		// particle effects with their particle count, beside the design's texts, textures, animations and sounds).
 		public static string Look()
 		{
 			var sb = new StringBuilder();
@@ -81,7 +82,12 @@ namespace UnityEngine
 			{
 				GUIText gt = c as GUIText;
 				if (gt != null && gt.enabled && gt.gameObject.live)
-					sb.Append("text ").Append(gt.gameObject.name).Append(": \"").Append(gt.text).Append("\"\n");
+				{
+					Color col = gt.material.color;
+					sb.Append("text ").Append(gt.gameObject.name).Append(": \"").Append(gt.text).Append('"')
+						.Append(col.r + col.g + col.b == 3 ? "" : " in (" + F(col.r) + ", " + F(col.g) + ", " + F(col.b) + ")")
+						.Append('\n');
+				}
 			}
 			foreach (Component c in comps)
 			{
@@ -100,12 +106,42 @@ namespace UnityEngine
 				Animation an = c as Animation;
 				if (an != null && an.gameObject.live)
 				{
-					Vector3 p = an.transform.position;
 					AnimationState playing = an.PlayingState();
-					sb.Append("anim ").Append(an.gameObject.name).Append(" at (").Append(F(p.x)).Append(", ")
-						.Append(F(p.y)).Append(", ").Append(F(p.z)).Append(") ")
+					sb.Append("anim ").Append(an.gameObject.name).Append(At(an.transform.position)).Append(' ')
 						.Append(playing != null ? "playing " + playing.name : "stopped").Append('\n');
 				}
+			}
+			foreach (Component c in comps)
+			{
+				Camera cam = c as Camera;
+				if (cam != null && cam.enabled && cam.gameObject.live)
+				{
+					Vector3 f = cam.transform.rotation * Vector3.forward;
+					sb.Append("camera ").Append(cam.gameObject.name).Append(At(cam.transform.position))
+						.Append(" facing (").Append(F(f.x)).Append(", ").Append(F(f.y)).Append(", ").Append(F(f.z))
+						.Append(")\n");
+				}
+			}
+			foreach (Component c in comps)
+			{
+				MeshRenderer mr = c as MeshRenderer;
+				if (mr != null && mr.enabled && mr.gameObject.live)
+				{
+					Material m = mr.material;
+					sb.Append("mesh ").Append(mr.gameObject.name).Append(At(mr.transform.position))
+						.Append(" turned ").Append(F(mr.transform.rotation.eulerAngles.y)).Append(": ").Append(m.name);
+					foreach (var offset in m.mOffsets)
+						sb.Append(" offset ").Append(offset.Key).Append(" (").Append(F(offset.Value.x)).Append(", ")
+							.Append(F(offset.Value.y)).Append(')');
+					sb.Append(" alpha ").Append(F(m.color.a)).Append('\n');
+				}
+			}
+			foreach (Component c in comps)
+			{
+				ParticleEmitter pe = c as ParticleEmitter;
+				if (pe != null && pe.gameObject.live && pe.particles.Length > 0)
+					sb.Append("particles ").Append(pe.gameObject.name).Append(At(pe.transform.position)).Append(": ")
+						.Append(pe.particles.Length).Append('\n');
 			}
 			foreach (Component c in comps)
 			{
@@ -115,6 +151,8 @@ namespace UnityEngine
 			}
 			return sb.ToString();
 		}
+
+		static string At(Vector3 p) { return " at (" + F(p.x) + ", " + F(p.y) + ", " + F(p.z) + ")"; }
 
 		static string F(float v) { return Mathf.Tidy(v).ToString("F1", CultureInfo.InvariantCulture); }
 

@@ -88,7 +88,7 @@ namespace UnityEngine
 	public class Material : Object
 	{
 		readonly Dictionary<string, Color> mColors = new Dictionary<string, Color>();
-		readonly Dictionary<string, Vector2> mOffsets = new Dictionary<string, Vector2>();
+		internal readonly Dictionary<string, Vector2> mOffsets = new Dictionary<string, Vector2>();
 		readonly Dictionary<string, Texture> mTextures = new Dictionary<string, Texture>();
 
 		public Material() { }
@@ -274,10 +274,12 @@ namespace UnityEngine
 		public float energy;   // seconds left
 	}
 
-	// Emits one particle a frame while emit is on; each lives energy seconds (game time).
+	// Emits one particle a frame while emit is on (a one-shot emitter only its first frame, the inspector's One Shot);
+	// each lives energy seconds (game time).
 	public class ParticleEmitter : Component
 	{
 		public bool emit = true;
+		public bool oneShot;
 		internal float energy = 1f;   // seconds a particle lives
 		readonly List<Particle> mParticles = new List<Particle>();
 		internal bool emitted;
@@ -293,7 +295,7 @@ namespace UnityEngine
 				if (p.energy <= 0) mParticles.RemoveAt(i);
 				else mParticles[i] = p;
 			}
-			if (emit && deltaTime > 0)
+			if (emit && deltaTime > 0 && !(oneShot && emitted))
 			{
 				mParticles.Add(new Particle { position = transform.position, energy = energy });
 				emitted = true;
@@ -304,6 +306,7 @@ namespace UnityEngine
 		{
 			ParticleEmitter e = (ParticleEmitter)source;
 			emit = e.emit;
+			oneShot = e.oneShot;
 			energy = e.energy;
 		}
 	}
