@@ -121,7 +121,9 @@ public static class Fights
 		look.target = target;
 		look.dampening = 5;
 		FollowThirdPerson follow = go.AddComponent<FollowThirdPerson>();
-		follow.target = target;
+		// a fight's states place the camera and aim the target from it (no offset): following the target would pull it on
+		if (followOffset != Vector3.zero)
+			follow.target = target;
 		follow.offset = followOffset;
 		go.AddComponent<FramesPerSecondDisplay>().gameCamera = camera;
 		return camera;
@@ -360,7 +362,9 @@ public static class Fights
 		cut.rightPuppet = world.rightPuppet;
 		cut.gameCamera = camera;
 		cut.storyModeStates = new StoryModeState[0];
-		cut.popup = Message<UIObject>("Popup", "Screens/Story/Popup", Ui.Button("Button_Next", null, "Screens/Story/Next"));
+		UIButton next = Ui.Button("Button_Next", null, "Screens/Story/Next");
+		next.guiTexture.enabled = false;   // ShowButton shows it when the message is typed in
+		cut.popup = Message<UIObject>("Popup", "Screens/Story/Popup", next);
 		Text("Text_TextBlock", cut.popup.gameObject, "");
 		fade.nextState = cut;
 	}

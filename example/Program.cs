@@ -1,10 +1,11 @@
 // Does Unity's part: registers the composed scenes, loads the first one and runs the player loop from typed commands.
 using System;
+using System.Globalization;
 using UnityEngine;
 
 public static class Program
 {
-	const string Commands = "commands: wait N | hold KEY[+KEY...] N | click NAME | look";
+	const string Commands = "commands: wait N [SECONDS] | hold KEY[+KEY...] N | click NAME | look";
 
 	static void Main(string[] args)
 	{
@@ -28,9 +29,11 @@ public static class Program
 		switch (words[0])
 		{
 			case "wait":
-				if (words.Length != 2 || !int.TryParse(words[1], out frames) || frames < 0)
+				float length = 1f / 60;
+				if (words.Length < 2 || words.Length > 3 || !int.TryParse(words[1], out frames) || frames < 0
+					|| words.Length == 3 && (!float.TryParse(words[2], NumberStyles.Float, CultureInfo.InvariantCulture, out length) || length <= 0))
 					return false;
-				Host.Step(frames);
+				Host.Step(frames, length);
 				return true;
 
 			case "hold":

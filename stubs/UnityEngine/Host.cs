@@ -77,6 +77,7 @@ namespace UnityEngine
 		{
 			var sb = new StringBuilder();
 			sb.Append("scene: ").Append(Engine.sceneName ?? "").Append('\n');
+			sb.Append("quality: ").Append(QualitySettings.currentLevel).Append('\n');
 			var comps = Engine.components.ToArray();
 			foreach (Component c in comps)
 			{
