@@ -138,6 +138,14 @@ public static class Puppets
 		return projectile;
 	}
 
+	// The solid sphere that the lantern and the barrel roll on the floor with (their trigger ignores "Floor").
+	static Collider Solid(Projectile projectile, float radius)
+	{
+		SphereCollider sphere = projectile.gameObject.AddComponent<SphereCollider>();
+		sphere.radius = radius;
+		return sphere;
+	}
+
 	static void Projectiles()
 	{
 		Wolf_BarrelProjectile pot = Projectile<Wolf_BarrelProjectile>("Wolf_BarrelProjectile", 1, true);
@@ -147,7 +155,7 @@ public static class Puppets
 		Wolf_LanternMinigameProjectile lantern = Projectile<Wolf_LanternMinigameProjectile>("Wolf_LanternMinigameProjectile", 1, true);
 		lantern.hitParticle = explodingBarrel;
 		lantern.deflectParticle = deflectSpark;
-		lantern.myColliders = new Collider[] { lantern.collider };
+		lantern.myColliders = new Collider[] { lantern.collider, Solid(lantern, 1) };
 		lanternProjectile = lantern.gameObject;
 
 		Wolf_SlamProjectile wolfSlam = Projectile<Wolf_SlamProjectile>("Wolf_SlamProjectile", 3, false);
@@ -171,7 +179,7 @@ public static class Puppets
 		Gorilla_BarrelMinigameProjectile barrel = Projectile<Gorilla_BarrelMinigameProjectile>("Gorilla_BarrelMinigameProjectile", 1.5f, true);
 		barrel.hitParticle = explodingBarrel;
 		barrel.deflectParticle = deflectSpark;
-		barrel.myColliders = new Collider[] { barrel.collider };
+		barrel.myColliders = new Collider[] { barrel.collider, Solid(barrel, 1.5f) };
 		barrelProjectile = barrel.gameObject;
 
 		LordShen_FeatherProjectile feather = Projectile<LordShen_FeatherProjectile>("LordShen_FeatherProjectile", 0.7f, false);

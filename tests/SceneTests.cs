@@ -44,11 +44,18 @@ public class MinigameTests
 	}
 	
 	[Fact]
-	public void ABarrelThatMissesPoScores()
+	public void ABarrelThatPoDodgesScores()
 	{
 		StartTossing("MinigameSceneGor");
-		Fighters.po.transform.position = new Vector3(-30, 0, 5);
-		Game.Until(() => Score() > 0, 1200);
+		UnityEngine.Random.seed = 2;   // a barrel that rolls, then one that flies high
+		// he jumps over the barrels that roll and ducks under the ones that fly high
+		Game.Until(() => {
+			GameObject barrel = GameObject.Find("Gorilla_BarrelMinigameProjectile(Clone)");
+			bool rolling = barrel != null && barrel.transform.position.y < 2 && barrel.transform.position.x < 2;
+			Host.Hold(rolling ? KeyCode.UpArrow : KeyCode.DownArrow);
+			return Score() == 2000;
+		}, 1500);
+		Host.Hold();
 		Assert.Equal(100, Fighters.po.health);
 	}
 }

@@ -241,6 +241,18 @@ namespace UnityEngine
 			transform.position = transform.position + velocity * dt;
 			float w = angularVelocity.magnitude;
 			if (w > 0) transform.rotation = Quaternion.AngleAxis(w * dt * Mathf.Rad2Deg, angularVelocity) * transform.rotation;
+
+			// a solid (not trigger) collider of the body rests on the ground at y = 0 and rolls on (no bounce: Unity's default material)
+			foreach (Component c in gameObject.components)
+			{
+				Collider solid = c as Collider;
+				if (solid == null || solid.isTrigger || !solid.inWorld) continue;
+				Shape s = solid.WorldShape();
+				float below = s.box ? s.min.y : s.a.y - s.radius;
+				if (below >= 0) continue;
+				transform.position = transform.position - new Vector3(0, below, 0);
+				if (velocity.y < 0) velocity.y = 0;
+			}
 		}
 
 		internal override void CopyEngineState(Component source)
