@@ -108,7 +108,8 @@ namespace UnityEngine
 				if (an != null && an.gameObject.live)
 				{
 					AnimationState playing = an.PlayingState();
-					sb.Append("anim ").Append(an.gameObject.name).Append(At(an.transform.position)).Append(' ')
+					sb.Append("anim ").Append(an.gameObject.name).Append(At(an.transform.position))
+						.Append(" turned ").Append(F(an.transform.rotation.eulerAngles.y)).Append(' ')
 						.Append(playing != null ? "playing " + playing.name : "stopped").Append('\n');
 				}
 			}
