@@ -45,12 +45,16 @@ public class MatchTests
 	}
 	
 	[Fact]
-	public void TheTimerRunningOutEndsTheRound()
+	public void TheTimerRunningOutEndsTheRoundAndAStunnedWinnerStillWins()
 	{
 		Game.Fight(Globals.CHARACTER_NAME_WOLF1);
 		Fighters.QuietOpponent();
-		Game.Until(() => Game.world.stateController.state is DecisionState, 61 * 60);
+		Game.Until(() => Game.Get<GUIText>("Text_Timer").text == "1", 61 * 60);
+		Fighters.po.stunPuppetState.stunLength = 600;
+		Fighters.po.ChangeState(Fighters.po.stunPuppetState);
+		Game.Until(() => Game.world.stateController.state is DecisionState, 120);
 		Assert.Equal("0", Game.Get<GUIText>("Text_Timer").text);
+		Game.Until(() => Fighters.po.currentState == Fighters.po.winPuppetState, 600);
 	}
 }
 

@@ -197,15 +197,12 @@ public class Puppet : EventDispatcher
 		mHealth = MAX_HEALTH;
 	}
 	
+	// stops the puppet, idle, either way: the decision thaws the two for their Win and Lose
 	public void Freeze(bool aFreeze)
 	{
 		mFrozen = aFreeze;
-		
-		if(mFrozen)
-		{
-			velocity = Vector3.zero;
-			ChangeState(idleState);
-		}
+		velocity = Vector3.zero;
+		ChangeState(idleState);
 	}
 	
 	public void PlayAudio(AudioClip aClip)
