@@ -129,5 +129,11 @@ public class PuppetRuleTests
 		lWolf.IncommingHit(Make("Po_HighPunch1"));
 		Assert.Equal(0, lWolf.health);
 		Assert.IsType<DecisionState>(Game.world.stateController.state);
+		
+		// a projectile still flying at the KO does not knock the winner out of his win
+		Game.Until(() => Fighters.po.currentState == Fighters.po.winPuppetState, 600);
+		Fighters.po.IncommingHit(Make("Po_HighPunch2"));
+		Assert.Same(Fighters.po.winPuppetState, Fighters.po.currentState);
+		Assert.Equal(100, Fighters.po.health);
 	}
 }

@@ -169,9 +169,10 @@ public class Puppet : EventDispatcher
 		return aAttack.attackType == Attack.ATTACKTYPE_LOW;
 	}
 	
+	// a frozen puppet, or one whose round is decided, takes no more hits (a projectile still flying at the KO)
 	public void IncommingHit(Attack aAttack)
 	{
-		if(!WillHit(aAttack))
+		if(mFrozen || mCurrentState == winPuppetState || mCurrentState == losePuppetState || !WillHit(aAttack))
 		{
 			return;
 		}
