@@ -34,12 +34,15 @@ public class MinigameTests
 	}
 	
 	[Fact]
-	public void ALanternThatPoBlocksScoresAndOneThatHitsHimCosts()
+	public void ALanternThatPoPunchesAwayScoresAndOneThatHitsHimCosts()
 	{
 		StartTossing("MinigameScene");
-		Host.Hold(KeyCode.D);
-		Game.Until(() => Score() == 1000, 1200);
-		Host.Hold();
+		for(int i = 0; i < 60 && Score() == 0; i++)
+		{
+			Game.Hold(2, KeyCode.A);
+			Host.Step(18);
+		}
+		Assert.Equal(1000, Score());
 		Game.Until(() => Score() == 750, 1200);
 	}
 	
