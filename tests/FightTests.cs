@@ -123,7 +123,9 @@ public class PuppetRuleTests
 		Assert.Same(lWolf.standingPunchState, lWolf.currentState);
 		
 		lWolf.IncommingHit(Make("Po_SuperHit"));
+		lWolf.IncommingHit(Make("Po_SuperHit"));
 		Assert.Equal(PuppetState.FALL, lWolf.currentState.stateType);
+		Assert.Equal(40, lWolf.velocity.y);
 		
 		lWolf.health = 1;
 		lWolf.IncommingHit(Make("Po_HighPunch1"));

@@ -40,7 +40,7 @@ public class Puppet : EventDispatcher
 	
 	public Vector3 velocity;
 	public float gravity = 80;
-	public float friction = 0.85f;
+	public float friction = 0.85f;   // a step's share of velocity.x kept, on the ground and in the air
 	public int score;
 	
 	protected float mHealth = MAX_HEALTH;
@@ -177,8 +177,9 @@ public class Puppet : EventDispatcher
 			return;
 		}
 		
-		velocity.x += aAttack.knockback.x * mDirection;
-		velocity.y += aAttack.knockback.y;
+		// the knockback replaces the velocity: an attack that lands on several of its frames knocks no farther
+		velocity.x = aAttack.knockback.x * mDirection;
+		velocity.y = aAttack.knockback.y;
 		
 		if(aAttack.knockdown)
 		{
@@ -237,13 +238,10 @@ public class Puppet : EventDispatcher
 		velocity.y -= gravity * lStep;
 		characterController.Move(velocity * lStep);
 		
-		if(characterController.isGrounded)
+		if(characterController.isGrounded && velocity.y < 0)
 		{
-			if(velocity.y < 0)
-			{
-				velocity.y = 0;
-			}
-			velocity.x *= friction;
+			velocity.y = 0;
 		}
+		velocity.x *= friction;
 	}
 }
