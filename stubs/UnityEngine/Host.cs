@@ -71,8 +71,9 @@ namespace UnityEngine
 			return true;
 		}
 
-		// The renderer stand-in: what the screen shows, as text (texts in a colour but white with it, the cameras with where they face, meshes with their material's offset and alpha, and
-		// particle effects with their particle count, beside the design's texts, textures, animations and sounds).
+		// The renderer stand-in: what the screen shows, as text (texts in a colour but white with it, the cameras with
+		// where they face, meshes with their material's offsets and alpha, and particle effects with their particle
+		// count, beside the design's texts, textures, animations and sounds).
 		public static string Look()
 		{
 			var sb = new StringBuilder();
@@ -108,8 +109,7 @@ namespace UnityEngine
 				if (an != null && an.gameObject.live)
 				{
 					AnimationState playing = an.PlayingState();
-					sb.Append("anim ").Append(an.gameObject.name).Append(At(an.transform.position))
-						.Append(" turned ").Append(F(an.transform.rotation.eulerAngles.y)).Append(' ')
+					sb.Append("anim ").Append(an.gameObject.name).Append(Place(an.transform)).Append(' ')
 						.Append(playing != null ? "playing " + playing.name : "stopped").Append('\n');
 				}
 			}
@@ -118,10 +118,8 @@ namespace UnityEngine
 				Camera cam = c as Camera;
 				if (cam != null && cam.enabled && cam.gameObject.live)
 				{
-					Vector3 f = cam.transform.rotation * Vector3.forward;
-					sb.Append("camera ").Append(cam.gameObject.name).Append(At(cam.transform.position))
-						.Append(" facing (").Append(F(f.x)).Append(", ").Append(F(f.y)).Append(", ").Append(F(f.z))
-						.Append(")\n");
+					sb.Append("camera ").Append(cam.gameObject.name).Append(" at ").Append(V(cam.transform.position))
+						.Append(" facing ").Append(V(cam.transform.rotation * Vector3.forward)).Append('\n');
 				}
 			}
 			foreach (Component c in comps)
@@ -130,8 +128,7 @@ namespace UnityEngine
 				if (mr != null && mr.enabled && mr.gameObject.live)
 				{
 					Material m = mr.material;
-					sb.Append("mesh ").Append(mr.gameObject.name).Append(At(mr.transform.position))
-						.Append(" turned ").Append(F(mr.transform.rotation.eulerAngles.y)).Append(": ").Append(m.name);
+					sb.Append("mesh ").Append(mr.gameObject.name).Append(Place(mr.transform)).Append(": ").Append(m.name);
 					foreach (var offset in m.mOffsets)
 						sb.Append(" offset ").Append(offset.Key).Append(" (").Append(F(offset.Value.x)).Append(", ")
 							.Append(F(offset.Value.y)).Append(')');
@@ -142,7 +139,7 @@ namespace UnityEngine
 			{
 				ParticleEmitter pe = c as ParticleEmitter;
 				if (pe != null && pe.gameObject.live && pe.particles.Length > 0)
-					sb.Append("particles ").Append(pe.gameObject.name).Append(At(pe.transform.position)).Append(": ")
+					sb.Append("particles ").Append(pe.gameObject.name).Append(" at ").Append(V(pe.transform.position)).Append(": ")
 						.Append(pe.particles.Length).Append('\n');
 			}
 			foreach (Component c in comps)
@@ -154,7 +151,10 @@ namespace UnityEngine
 			return sb.ToString();
 		}
 
-		static string At(Vector3 p) { return " at (" + F(p.x) + ", " + F(p.y) + ", " + F(p.z) + ")"; }
+		static string V(Vector3 v) { return "(" + F(v.x) + ", " + F(v.y) + ", " + F(v.z) + ")"; }
+
+		// where an object stands and its turn about y
+		static string Place(Transform t) { return " at " + V(t.position) + " turned " + F(t.rotation.eulerAngles.y); }
 
 		static string F(float v) { return Mathf.Tidy(v).ToString("F1", CultureInfo.InvariantCulture); }
 
