@@ -23,8 +23,8 @@ public class MinigameTests
 	static void StartTossing(string aScene)
 	{
 		Game.Start(aScene);
-		Game.Until(() => Game.Get<GUIText>("Text_Message").text.EndsWith("!"), 1500);
-		Host.Step(30);
+		// Next is shown once the instructions are typed
+		Game.Until(() => Game.Get<GUIText>("Text_Message").text != "" && Game.Get<GUITexture>("Button_Next").enabled, 1500);
 		Game.Click("Button_Next");
 	}
 	

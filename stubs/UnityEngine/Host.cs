@@ -60,7 +60,9 @@ namespace UnityEngine
 			GameObject target = null;
 			foreach (GameObject go in Engine.objects)
 			{
-				if (go.live && go.name == objectName) target = go;
+				// Unity's mouse reaches only a GUI element that is drawn: a hidden button is not there.
+				if (go.live && go.name == objectName && !go.components.Exists(c => c is GUIElement && !((GUIElement)c).enabled))
+					target = go;
 			}
 			if (target == null) return false;
 			foreach (Component c in target.components.ToArray())
