@@ -138,4 +138,17 @@ public class PuppetRuleTests
 		Assert.Same(Fighters.po.winPuppetState, Fighters.po.currentState);
 		Assert.Equal(100, Fighters.po.health);
 	}
+	
+	[Fact]
+	public void AnAirPunchLandsOnce()
+	{
+		Game.Fight(Globals.CHARACTER_NAME_WOLF1);
+		Fighters.QuietOpponent();
+		Fighters.FaceToFace(5);
+		Game.Hold(3, KeyCode.UpArrow, KeyCode.RightArrow);
+		Host.Step(6);
+		Game.Hold(2, KeyCode.A);
+		Host.Step(60);
+		Assert.Equal(100 - Make("Po_JumpPunch").damage, Fighters.opponent.health);
+	}
 }

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /**
- * A jump, straight or lateral; a punch or kick in the air is the jump's attack for a few frames.
+ * A jump, straight or lateral; a punch or kick in the air is the jump's attack for a few frames, or until it lands.
  */
 public class JumpMovePuppetState : PuppetState
 {
@@ -13,6 +13,7 @@ public class JumpMovePuppetState : PuppetState
 	
 	protected bool mIsAttacking;
 	protected int mAttackStartFrame;
+	protected int mScoreAtAttack;
 	protected Attack mCurrentAttack;
 	protected Attack mPunchAttack;
 	protected Attack mKickAttack;
@@ -54,7 +55,8 @@ public class JumpMovePuppetState : PuppetState
 			puppet.characterController.Move(new Vector3(direction * lateralSpeed * Time.fixedDeltaTime, 0, 0));
 		}
 		
-		if(mIsAttacking && aStep - mAttackStartFrame >= attackFrames)
+		// a landed hit scores: the attack lands once, as a ground attack's single frame does
+		if(mIsAttacking && (aStep - mAttackStartFrame >= attackFrames || puppet.score != mScoreAtAttack))
 		{
 			mIsAttacking = false;
 		}
@@ -87,5 +89,6 @@ public class JumpMovePuppetState : PuppetState
 		mCurrentAttack = aAttack;
 		mIsAttacking = true;
 		mAttackStartFrame = mCurrentFrame;
+		mScoreAtAttack = puppet.score;
 	}
 }
