@@ -30,6 +30,16 @@ public class FightTests
 		Game.Hold(3, KeyCode.A);
 		Host.Step(30);
 		Assert.Equal(100, Fighters.opponent.health);
+		Assert.Contains("Effect_BlockedSpark", Host.Look());
+		
+		// every blocked swing shows its spark, not only the attack's first
+		Host.Step(60);
+		Assert.DoesNotContain("Effect_BlockedSpark", Host.Look());
+		Fighters.FaceToFace(5);
+		Fighters.opponent.ChangeState(Fighters.opponent.blockPuppetState);
+		Game.Hold(3, KeyCode.A);
+		Host.Step(30);
+		Assert.Contains("Effect_BlockedSpark", Host.Look());
 		
 		Fighters.FaceToFace(5);
 		Fighters.opponent.ChangeState(Fighters.opponent.blockPuppetState);
@@ -150,5 +160,20 @@ public class PuppetRuleTests
 		Game.Hold(2, KeyCode.A);
 		Host.Step(60);
 		Assert.Equal(100 - Make("Po_JumpPunch").damage, Fighters.opponent.health);
+		
+		// a blocked one ends too: it is blocked once, as a blocked ground punch is (each block gives the attacker super)
+		Fighters.FaceToFace(5);
+		Fighters.opponent.ChangeState(Fighters.opponent.blockPuppetState);
+		float lSuper = Fighters.po.super;
+		Game.Hold(3, KeyCode.A);
+		Host.Step(60);
+		float lGroundBlock = Fighters.po.super - lSuper;
+		Fighters.FaceToFace(5);
+		Fighters.opponent.ChangeState(Fighters.opponent.blockPuppetState);
+		Game.Hold(3, KeyCode.UpArrow, KeyCode.RightArrow);
+		Host.Step(6);
+		Game.Hold(2, KeyCode.A);
+		Host.Step(60);
+		Assert.Equal(lSuper + 2 * lGroundBlock, Fighters.po.super);
 	}
 }

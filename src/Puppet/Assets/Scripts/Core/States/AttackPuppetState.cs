@@ -29,6 +29,12 @@ public class AttackPuppetState : PuppetState
 	{
 		base.Enter();
 		mCurrentAttackFrameData = mAttackFrameData[0];
+		
+		// a swing starts unblocked, so each blocked swing shows its spark
+		for(int i = 0; i < mAttackFrameData.Length; i++)
+		{
+			mAttackFrameData[i].hasBeenBlocked = false;
+		}
 	}
 	
 	public override void Execute(int aStep)

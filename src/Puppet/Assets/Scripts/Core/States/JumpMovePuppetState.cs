@@ -55,8 +55,8 @@ public class JumpMovePuppetState : PuppetState
 			puppet.characterController.Move(new Vector3(direction * lateralSpeed * Time.fixedDeltaTime, 0, 0));
 		}
 		
-		// a landed hit scores: the attack lands once, as a ground attack's single frame does
-		if(mIsAttacking && (aStep - mAttackStartFrame >= attackFrames || puppet.score != mScoreAtAttack))
+		// a landed hit scores: the attack lands once, or is blocked once, as a ground attack's single frame does
+		if(mIsAttacking && (aStep - mAttackStartFrame >= attackFrames || puppet.score != mScoreAtAttack || mCurrentAttack.hasBeenBlocked))
 		{
 			mIsAttacking = false;
 		}
@@ -90,5 +90,6 @@ public class JumpMovePuppetState : PuppetState
 		mIsAttacking = true;
 		mAttackStartFrame = mCurrentFrame;
 		mScoreAtAttack = puppet.score;
+		aAttack.hasBeenBlocked = false;
 	}
 }
