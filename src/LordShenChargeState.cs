@@ -30,27 +30,27 @@ public class LordShenChargeState : AttackPuppetState {
         if (aStep == 10)
         {
             puppet.velocity.x -= mRunVelocity * puppet.direction;
-            puppet.velocity.y += 15.0f * puppet.direction;
+            puppet.velocity.y += 15.0f;
         }
         if (aStep == 20)
         {
             puppet.velocity.x -= mRunVelocity * puppet.direction;
-            puppet.velocity.y += 15.0f * puppet.direction;
+            puppet.velocity.y += 15.0f;
         }
         if (aStep == 30)
         {
             puppet.velocity.x -= mRunVelocity * puppet.direction;
-            puppet.velocity.y += 15.0f * puppet.direction;
+            puppet.velocity.y += 15.0f;
         }
         if (aStep == 40)
         {
             puppet.velocity.x -= mRunVelocity * puppet.direction;
-            puppet.velocity.y += 15.0f * puppet.direction;
+            puppet.velocity.y += 15.0f;
         }
         if (aStep == 50)
         {
             puppet.velocity.x -= mRunVelocity * puppet.direction;
-            puppet.velocity.y += 15.0f * puppet.direction;
+            puppet.velocity.y += 15.0f;
         }
         base.Execute(aStep);
     }

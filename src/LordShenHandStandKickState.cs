@@ -29,7 +29,7 @@ public class LordShenHandStandKickState : AttackPuppetState {
         if (aStep == 33)
         {
             puppet.velocity.x -= 28.0f * puppet.direction;
-            puppet.velocity.y += 15.0f * puppet.direction;
+            puppet.velocity.y += 15.0f;
         }
 		base.Execute (aStep);
 	}

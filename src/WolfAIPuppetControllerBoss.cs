@@ -180,7 +180,7 @@ public class WolfAIPuppetControllerBoss : AIPuppetController
 
     protected override void OpponentMedium()
     {
-        if (Random.Range(1, 100) > 99)
+        if (Random.Range(1, 100) > 98)
         {
             mPuppet.Command("QuarterCircleHalfRightPunch");
             mPuppet.Command("Blank");

@@ -59,6 +59,7 @@ public class FightTests
 		Game.Hold(3, KeyCode.RightArrow);
 		Game.Hold(2, KeyCode.A);
 		Assert.Same(((PoPuppet)Fighters.po).spinningKickState, Fighters.po.currentState);
+		Assert.True(Rises(Fighters.po));
 		Host.Step(120);
 		
 		Game.Hold(3, KeyCode.LeftArrow);
@@ -72,6 +73,37 @@ public class FightTests
 		Assert.Same(Fighters.po.movePuppetState, Fighters.po.currentState);
 		Host.Step(2);
 		Assert.Same(Fighters.po.idleState, Fighters.po.currentState);
+	}
+	
+	// a move's hop lifts the puppet whichever way it faces: Po on the left faces +x, and so does an opponent on his left
+	[Fact]
+	public void AMovesHopLiftsThePuppetWhicheverWayItFaces()
+	{
+		Game.Fight(Globals.CHARACTER_NAME_WOLF1);
+		Fighters.QuietOpponent();
+		Game.Hold(3, KeyCode.DownArrow, KeyCode.S);
+		Assert.True(Rises(Fighters.po));
+		Host.Step(60);
+		Fighters.po.super = 100;
+		Game.Hold(2, KeyCode.Space);
+		Assert.True(Rises(Fighters.po));
+		foreach(string lOpponent in new string[] { Globals.CHARACTER_NAME_GORRILA1, Globals.CHARACTER_NAME_GORRILA3, Globals.CHARACTER_NAME_SECRET })
+		{
+			Game.Fight(lOpponent);
+			Fighters.QuietOpponent();
+			Fighters.FaceToFace(-8);
+			Fighters.opponent.Command("Super");
+			Assert.True(Rises(Fighters.opponent), lOpponent);
+		}
+	}
+	
+	static bool Rises(Puppet aPuppet)
+	{
+		for(int i = 0; i < 60 && aPuppet.position.y < 0.5f; i++)
+		{
+			Host.Step(1);
+		}
+		return aPuppet.position.y >= 0.5f;
 	}
 	
 	[Fact]

@@ -78,7 +78,7 @@ static class Game
 	}
 }
 
-// Fight helpers: the opponent's AI swapped for one that sends nothing, so a test decides what each puppet does.
+// Fight helpers: the opponent's AI swapped for one that sends only Blank, so a test decides what each puppet does.
 static class Fighters
 {
 	public static Puppet po
@@ -94,7 +94,8 @@ static class Fighters
 	public static void QuietOpponent()
 	{
 		BasicState lState = Game.world.stateController.state;
-		AIPuppetController lQuiet = (AIPuppetController)Game.world.gameObject.AddComponent(typeof(SingleMovePuppetController));
+		SingleMovePuppetController lQuiet = (SingleMovePuppetController)Game.world.gameObject.AddComponent(typeof(SingleMovePuppetController));
+		lQuiet.theMove = PuppetCommands.COMMAND_BLANK;   // its one move is Blank, sent once
 		lQuiet.SetPuppet(opponent);
 		lQuiet.SetOpponent(po);
 		lState.GetType().GetField("aiController", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(lState, lQuiet);

@@ -11,6 +11,17 @@ public class OpponentTests
 		Fighters.FaceToFace(20);
 		Fighters.opponent.Command("QuarterCircleHalfLeftPunch");
 		Game.Until(() => Fighters.po.health < 100, 300);
+		
+		// a blocked banana pushes Po back, on either side
+		float lHealth = Fighters.po.health;
+		Game.Until(() => Fighters.po.currentState == Fighters.po.idleState, 300);
+		Fighters.FaceToFace(-20);
+		Host.Hold(KeyCode.D);
+		Host.Step(2);
+		Fighters.opponent.Command("QuarterCircleHalfLeftPunch");
+		Game.Until(() => Fighters.po.position.x > 1, 300);
+		Host.Hold();
+		Assert.Equal(lHealth, Fighters.po.health);
 	}
 	
 	[Fact]

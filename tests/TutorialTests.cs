@@ -28,6 +28,8 @@ public class TutorialTests
 		Lesson("S button to kick", 3, KeyCode.S);
 		Lesson("drop and kick low", 3, KeyCode.DownArrow, KeyCode.S);
 		Lesson("D key to block", 10, KeyCode.D);
+		Game.Hold(2, KeyCode.A);   // the right answer sets Po idle, though he turns from his block to a punch
+		Assert.Same(Fighters.po.idleState, Fighters.po.currentState);
 		Lesson("then press A", 3, KeyCode.DownArrow);
 		Game.Hold(3, KeyCode.DownArrow, KeyCode.RightArrow);
 		Game.Hold(3, KeyCode.RightArrow);

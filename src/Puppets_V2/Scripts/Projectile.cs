@@ -59,7 +59,7 @@ public class Projectile : EventDispatcher
 	{
 		if (aCollidingPuppet.WillHit(mAttack) == false)
 		{
-			aCollidingPuppet.velocity.x -= 10f + aCollidingPuppet.direction;
+			aCollidingPuppet.velocity.x += 10f * aCollidingPuppet.direction;
 		}
 
 		if (aCollidingPuppet.WillHit(mAttack))

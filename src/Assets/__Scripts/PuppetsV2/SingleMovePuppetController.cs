@@ -4,7 +4,7 @@ public class SingleMovePuppetController : AIPuppetController {
 
 	public string theMove;
 
-	void Execute()
+	public override void Execute(int aStep)
 	{
 		if (Random.Range(0, 100) > 98)
 		{

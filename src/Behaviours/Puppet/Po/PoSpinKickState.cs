@@ -39,7 +39,7 @@ public class PoSpinKickState : AttackPuppetState
         if (aStep == 3)
         {
 			puppet.velocity.x -= 35 * puppet.direction;
-			puppet.velocity.y += 15 * puppet.direction;
+			puppet.velocity.y += 15;
 			mTrailer = (GameObject)Object.Instantiate(trailer, foot.transform.position, Quaternion.identity);
 			mTrailer.transform.parent = foot.transform;
 			mTrailer.transform.localPosition = new Vector3(0,0,0);

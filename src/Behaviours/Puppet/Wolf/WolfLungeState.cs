@@ -17,7 +17,7 @@ public class WolfLungeState : AttackPuppetState
 			mAttackFrameData[i] = wolfLunge;
 		}
 		
-		for (int i = 61; i < mAttackFrameData.Length; i++)
+		for (int i = 60; i < mAttackFrameData.Length; i++)
 		{
 			mAttackFrameData[i] = AttackRecover.ATTACKRECOVER;
 		}

@@ -26,6 +26,10 @@ public class WolfSecondPunch : AttackPuppetState
 
 	public override void Execute(int aStep)
 	{
+		if (aStep == 3)
+		{
+			puppet.velocity.x -= 15 * puppet.direction;
+		}
 		if (mThirdPunch && aStep >= stateAnimationLength - 5)
 		{
 			puppet.ChangeState(thirdPunchState);
@@ -44,10 +48,6 @@ public class WolfSecondPunch : AttackPuppetState
 	
 	public override void Command (string aCommand)
 	{
-	    if(mCurrentFrame == 3)
-		{
-			puppet.velocity.x -= 15 * puppet.direction;
-		}
 	    if(aCommand == "Punch1")
 	    {
 	        mThirdPunch = true;

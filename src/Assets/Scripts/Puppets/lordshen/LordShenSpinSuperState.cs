@@ -21,7 +21,7 @@ public class LordShenSpinSuperState : AttackPuppetState {
 	public override void Execute(int aStep) {
 		if(aStep == 33) {
 			puppet.velocity.x -= 28 * puppet.direction;
-			puppet.velocity.y += 15 * puppet.direction;
+			puppet.velocity.y += 15;
 		}
 		
 		if(aStep > 34) {

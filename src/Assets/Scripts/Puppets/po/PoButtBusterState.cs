@@ -43,7 +43,7 @@ public class PoButtBusterState : AttackPuppetState {
 	public override void Execute(int aStep) {
 		if(aStep == 33) {
 			puppet.velocity.x -= 32 * puppet.direction;
-			puppet.velocity.y += 15 * puppet.direction;
+			puppet.velocity.y += 15;
 		}
 		
 		if(aStep > 34) {

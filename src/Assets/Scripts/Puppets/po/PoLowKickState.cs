@@ -40,7 +40,7 @@ public class PoLowKickState : AttackPuppetState {
 		
 		if(aStep == 3) {
 			puppet.velocity.x -= 35 * puppet.direction;
-			puppet.velocity.y += 15 * puppet.direction;
+			puppet.velocity.y += 15;
 			
 			mTrailer = (GameObject)Instantiate(trailer, foot.transform.position, Quaternion.identity);
 			mTrailer.transform.parent = foot.transform;

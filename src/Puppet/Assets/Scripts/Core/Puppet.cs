@@ -123,10 +123,16 @@ public class Puppet : EventDispatcher
 	{
 		if(mCurrentState && mCurrentState != idleState && mCurrentState != aState && !mCompleting)
 		{
-			// listeners see the state that has just completed; a listener that commands the puppet changes it once
+			// listeners see the state that has just completed; a listener that commands the puppet changes it once,
+			// and its change stands
+			PuppetState lCompleted = mCurrentState;
 			mCompleting = true;
 			DispatchEvent(EVENT_STATECOMPLETED);
 			mCompleting = false;
+			if(mCurrentState != lCompleted)
+			{
+				return;
+			}
 		}
 		
 		if(mCurrentState)

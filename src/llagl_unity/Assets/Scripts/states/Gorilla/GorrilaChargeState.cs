@@ -44,35 +44,35 @@ public class GorrilaChargeState : AttackPuppetState
 		{
 			puppet.velocity.x -= mRunVelocity * puppet.direction;
 			
-			puppet.velocity.y += 15 * puppet.direction;
+			puppet.velocity.y += 15;
         }
 		
 		if(aStep == 20)
 		{
 			puppet.velocity.x -= mRunVelocity * puppet.direction;
 			
-			puppet.velocity.y += 15 * puppet.direction;
+			puppet.velocity.y += 15;
         }
 		
 		if(aStep == 30)
 		{
 			puppet.velocity.x -= mRunVelocity * puppet.direction;
 			
-			puppet.velocity.y += 15 * puppet.direction;
+			puppet.velocity.y += 15;
         }
 		
 		if(aStep == 40)
 		{
 			puppet.velocity.x -= mRunVelocity * puppet.direction;
 			
-			puppet.velocity.y += 15 * puppet.direction;
+			puppet.velocity.y += 15;
         }
 		
 		if(aStep == 50)
 		{
 			puppet.velocity.x -= mRunVelocity * puppet.direction;
 			
-			puppet.velocity.y += 15 * puppet.direction;
+			puppet.velocity.y += 15;
         }
 		
 		

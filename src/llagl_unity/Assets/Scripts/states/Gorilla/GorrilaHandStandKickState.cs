@@ -46,7 +46,7 @@ public class GorrilaHandStandKickState : AttackPuppetState
 		if(aStep == 33)
 		{
 			puppet.velocity.x -= 28 * puppet.direction;
-			puppet.velocity.y += 15 * puppet.direction;
+			puppet.velocity.y += 15;
         }
 		
 		
