@@ -43,10 +43,12 @@ public class FightTests
 		
 		Fighters.FaceToFace(5);
 		Fighters.opponent.ChangeState(Fighters.opponent.blockPuppetState);
+		int lBlockScore = Fighters.opponent.score;
 		Game.Hold(3, KeyCode.DownArrow, KeyCode.S);
 		Assert.Same(Fighters.po.crouchingKickState, Fighters.po.currentState);
 		Host.Step(40);
 		Assert.True(Fighters.opponent.health < 100);
+		Assert.Equal(lBlockScore, Fighters.opponent.score);   // a hit, not a block too
 	}
 	
 	[Fact]

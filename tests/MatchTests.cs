@@ -7,6 +7,9 @@ public class MatchTests
 	{
 		Game.Until(() => Game.world.stateController.state is GameplayState, 1500);
 		Game.Hold(2, KeyCode.Backspace, KeyCode.Z);
+		// the time row counts the seconds left, the life row Po's health
+		Game.Until(() => GameObject.Find("Text_TimeLeftNumber"), 1500);
+		Assert.Equal(int.Parse(Game.Get<GUIText>("Text_Timer").text) * 100 + "", Game.Get<GUIText>("Text_TimeLeftNumber").text);
 		Game.Until(() => GameObject.Find("Button_Continue"), 1500);
 		Assert.Null(GameObject.Find("Button_PlayAgain"));
 		Game.Click("Button_Continue");

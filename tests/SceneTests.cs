@@ -60,5 +60,14 @@ public class MinigameTests
 		}, 1500);
 		Host.Hold();
 		Assert.Equal(100, Fighters.po.health);
+		
+		// one that hits him costs 250, one that he blocks 1000
+		Game.Until(() => Score() != 2000, 1500);
+		Assert.Equal(1750, Score());
+		Game.Until(() => Fighters.po.currentState == Fighters.po.idleState, 300);
+		Host.Hold(KeyCode.D);
+		Game.Until(() => Score() != 1750, 1500);
+		Host.Hold();
+		Assert.Equal(750, Score());
 	}
 }

@@ -19,6 +19,7 @@ public class ActionsController : EventDispatcher
 	void Awake()
 	{		
 		mActions = new ArrayList();
+		mActionsToRemove = new ArrayList();
 	}
 	
 	//--------------------------------------

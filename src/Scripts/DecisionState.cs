@@ -197,7 +197,7 @@ public class DecisionState : KungFuFightState
         {
             if(mLeftPuppet.position.x > mRightPuppet.position.x)
             {
-                mRightPuppet.transform.position = new Vector3(mRightPuppet.transform.position.x + 1, mRightPuppet.transform.position.y, mRightPuppet.transform.position.z);
+                mRightPuppet.transform.position = new Vector3(mRightPuppet.transform.position.x - 1, mRightPuppet.transform.position.y, mRightPuppet.transform.position.z);
             }
             else
             {

@@ -89,10 +89,12 @@ public class StorymodeFlowState : KungFuFightState
 		
 		if(mCurrentStoryModeStateIndex < storyModeStates.Length)
 		{
-			mCurrentStoryModeState = ChangeState(storyModeStates[mCurrentStoryModeStateIndex]);
+			// on to the next step first: a step that does not wait starts the one after it at once
+			mCurrentStoryModeState = storyModeStates[mCurrentStoryModeStateIndex];
+			mCurrentStoryModeStateIndex++;
+			ChangeState(mCurrentStoryModeState);
 			
 			Debug.Log("NextState" + mCurrentStoryModeState);
-			mCurrentStoryModeStateIndex++;
 		}
 		else
 		{			

@@ -18,7 +18,7 @@ public class GameplayState_Tutorial : GameplayState
 
     protected override void CalculateCamera()
     {
-        mCameraTargetYMeanPosition = (mLeftPuppet.position.y - mRightPuppet.position.y)/2 + mCameraTargetYOffset;
+        mCameraTargetYMeanPosition = (mLeftPuppet.position.y + mRightPuppet.position.y)/2 + mCameraTargetYOffset;
         if(mCameraTargetYMeanPosition < mCameraTargetYOffset)
         {
             mCameraTargetYMeanPosition = mCameraTargetYOffset;

@@ -101,8 +101,8 @@ public class ResultsMessageState : KungFuFightState
 		mPlayAgainButton = (UIButton)resultsMessage.transform.Find("Button_PlayAgain").GetComponent(typeof(UIButton));
 		
 		mRoundScore = mDecisionState.leftPuppet.score;
-		mTimeLeftPoints = (int)mDecisionState.leftPuppet.health * 100;
-		mLifeLeftPoints = (int)mDecisionState.timeLeft * 100;
+		mTimeLeftPoints = (int)mDecisionState.timeLeft * 100;
+		mLifeLeftPoints = (int)mDecisionState.leftPuppet.health * 100;
 		mCurrentScore = Globals.PLAYER_SCORE;
 		mTotalScore = Globals.PLAYER_SCORE;
 		

@@ -28,14 +28,16 @@ public class Animatable  : EventDispatcher {
 	void Awake () {
 		gameObject.active = false;
 		
-		aCamera.gameObject.active = false;
+		if(hasCamera)
+			aCamera.gameObject.active = false;
 	}
 	
 	public void Animate()
 	{
 		gameObject.active = true;
 		
-		aCamera.gameObject.active = true;
+		if(hasCamera)
+			aCamera.gameObject.active = true;
 		
 		aAnimation.Play();		
 	}

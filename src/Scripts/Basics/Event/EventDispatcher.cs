@@ -35,12 +35,13 @@ public class EventDispatcher : MonoBehaviour
 	{
 		int i;
 		EventObject curEventObject;
-		for (i=0; i<mListenerList.Count; i++)
+		ArrayList lListeners = (ArrayList)mListenerList.Clone();   // a handler may add or remove listeners
+		for (i=0; i<lListeners.Count; i++)
 		{
-			if(i>=mListenerList.Count)
-				return;
+			if(!mListenerList.Contains(lListeners[i]))
+				continue;
 			
-			curEventObject = mListenerList[i] as EventObject;
+			curEventObject = lListeners[i] as EventObject;
 			if(curEventObject.eventType==aEventName){
 				curEventObject.monoBehaviour.BroadcastMessage(curEventObject.eventFunction, curEventObject);
 			}

@@ -45,12 +45,13 @@ public class ScriptableEventDispatcher : ScriptableObject
 		int len = mListenerList.Count;
 		int i;
 		EventObject curEventObject;
+		ArrayList lListeners = (ArrayList)mListenerList.Clone();   // a handler may add or remove listeners
 		
 		for (i=0; i<len; i++)
 		{
-			curEventObject = mListenerList[i] as EventObject;
+			curEventObject = lListeners[i] as EventObject;
 			
-			if(curEventObject.eventType==aEventName) {
+			if(curEventObject.eventType==aEventName && mListenerList.Contains(curEventObject)) {
 					curEventObject.monoBehaviour.BroadcastMessage(curEventObject.eventFunction, curEventObject);
 			}
 			

@@ -14,6 +14,6 @@ public class AnimateTexture : MonoBehaviour {
 	
 	
 	void Update () {
-		this.renderer.materials[materialNumber].SetTextureOffset(textureName, new Vector2(this.renderer.materials[0].GetTextureOffset("_BumpMap").x+offsetX,this.renderer.materials[0].GetTextureOffset("_BumpMap").y+offsetY));
+		this.renderer.materials[materialNumber].SetTextureOffset(textureName, new Vector2(this.renderer.materials[materialNumber].GetTextureOffset(textureName).x+offsetX,this.renderer.materials[materialNumber].GetTextureOffset(textureName).y+offsetY));
 	}
 }

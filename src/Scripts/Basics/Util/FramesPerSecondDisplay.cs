@@ -35,6 +35,9 @@ public class FramesPerSecondDisplay : MonoBehaviour {
 		
 		if( timeleft <= 0f ) {			
 			fps = accum/frames;
+			timeleft = updateInterval;
+			accum = 0.0f;
+			frames = 0;
 			
 			if(fps<50 && QualitySettings.currentLevel!=QualityLevel.Fastest)
 			{

@@ -59,7 +59,7 @@ public class GameplayState : KungFuFightState
 		float diferenceBetweenPuppets = 0;
 		diferenceBetweenPuppets = (mLeftPuppet.position).x - mRightPuppet.position.x;
 		float mCameraZ = mLeftPuppet.position.x - ((mLeftPuppet.position).x - mRightPuppet.position.x)/2;
-		mCameraTargetYMeanPosition = ((mLeftPuppet.position).y - mRightPuppet.position.y)/2 + mCameraTargetYOffset;
+		mCameraTargetYMeanPosition = ((mLeftPuppet.position).y + mRightPuppet.position.y)/2 + mCameraTargetYOffset;
 		
 		if(mCameraTargetYMeanPosition < mCameraTargetYOffset){
 			mCameraTargetYMeanPosition = mCameraTargetYOffset;
@@ -335,8 +335,7 @@ public class GameplayState : KungFuFightState
 		if(currentAttack.attacking && hit.hit){
 			if(currentAttack.attackType == Attack.SWEEP){
 				ProcessHit(puppetAttacking, puppetBlocking, currentAttack, hit);
-			}
-			if(currentAttack.attackType == Attack.KICK){
+			}else if(currentAttack.attackType == Attack.KICK){
 				if(blockState.blockType == 1){
 					ProcessBlock(puppetAttacking, puppetBlocking, currentAttack, hit);
 				}else{

@@ -21,13 +21,14 @@ public class GameplayState_PlayerVsMinigame_Dodge : GameplayState_PlayerVsMiniga
 	protected override void ProjectileHitOpponent(EventObject eo){
 		mLeftPuppet.score -= 250;
 		UpdateScoreText();
-		base.ProjectileHitOpponent(eo);
+		eo.target.ResetListeners();
+		UpdateHealthBars();
 	}
 	
 	protected override void ProjectileBlockedByOpponent(EventObject eo){
 		mLeftPuppet.score -= 1000;
 		UpdateScoreText();
-		base.ProjectileBlockedByOpponent(eo);
+		eo.target.ResetListeners();
 	}
 	
 	protected override void ProjectileHitWall(EventObject eo){

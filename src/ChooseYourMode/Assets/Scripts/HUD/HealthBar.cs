@@ -37,7 +37,7 @@ public class HealthBar : EventDispatcher {
 		mBarWidth = mPercentage * mOriginalBarWidth;
 		float widthDif = mOriginalBarWidth - mBarWidth;
 		if (inverted) {
-			healthGuiTexture.pixelInset = new Rect(widthDif, healthGuiTexture.pixelInset.y, mBarWidth, healthGuiTexture.pixelInset.height);
+			healthGuiTexture.pixelInset = new Rect(mOriginalPixelInset + widthDif, healthGuiTexture.pixelInset.y, mBarWidth, healthGuiTexture.pixelInset.height);
 		} else {
 			healthGuiTexture.pixelInset = new Rect(healthGuiTexture.pixelInset.x, healthGuiTexture.pixelInset.y, mBarWidth, healthGuiTexture.pixelInset.height);
 		}
