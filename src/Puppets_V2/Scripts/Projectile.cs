@@ -33,7 +33,7 @@ public class Projectile : EventDispatcher
 		{
 			if (lPuppet != mOwnerPuppet)
 			{
-				if (lPuppet.currentState.stateType != 8)
+				if (lPuppet.currentState.stateType != PuppetState.FALL)
 				{
 					OnHitOpponent(lPuppet);
 				}

@@ -417,7 +417,7 @@ public class GorrilaAIPuppetControllerMiddle : AIPuppetController
 		{
 			if(mCurrentDistance == DISTANCE_AGAINST || mCurrentDistance == DISTANCE_CLOSE)
 			{
-				if( aAttackPuppetState.currentAttackFrameData.attackType == (int)Attack.ATTACKTYPE_LOW)
+				if( aAttackPuppetState.currentAttackFrameData.attackType == Attack.ATTACKTYPE_LOW)
 				{
 					mPuppet.Command("DownBlock");
 				}

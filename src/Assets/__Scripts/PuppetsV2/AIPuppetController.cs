@@ -37,7 +37,7 @@ public class AIPuppetController : PuppetController
 			mCurrentDistance = DISTANCE_FAR;
 		}
 
-		if (mPuppet.currentState.stateType == 8)
+		if (mPuppet.currentState.stateType == PuppetState.FALL)
 		{
 			ResetCombo();
 			PuppetFallenOver();
@@ -57,13 +57,13 @@ public class AIPuppetController : PuppetController
 			return;
 		}
 
-		if (mPuppet.currentState.stateType == 6)
+		if (mPuppet.currentState.stateType == PuppetState.JUMPING)
 		{
 			PuppetJumping();
 			return;
 		}
 
-		if (mOpponentCurrentState.stateType == 6)
+		if (mOpponentCurrentState.stateType == PuppetState.JUMPING)
 		{
 			JumpMovePuppetState lOpponentJumpPuppetState = (JumpMovePuppetState) mOpponentCurrentState;
 
@@ -71,7 +71,7 @@ public class AIPuppetController : PuppetController
 			return;
 		}
 
-		if (mOpponentCurrentState.stateType == 0)
+		if (mOpponentCurrentState.stateType == PuppetState.ATTACK)
 		{
 			AttackPuppetState lOpponentAttackPuppetState = (AttackPuppetState) mOpponentCurrentState;
 
@@ -80,24 +80,24 @@ public class AIPuppetController : PuppetController
 				OpponentAttacking(lOpponentAttackPuppetState);
 				return;
 			}
-			else if (lOpponentAttackPuppetState.currentAttackFrameData.attackType == 4)
+			else if (lOpponentAttackPuppetState.currentAttackFrameData.attackType == Attack.ATTACKTYPE_STARTUP)
 			{
 				OpponentStartUp(lOpponentAttackPuppetState);
 				return;
 			}
-			else if (lOpponentAttackPuppetState.currentAttackFrameData.attackType == 5)
+			else if (lOpponentAttackPuppetState.currentAttackFrameData.attackType == Attack.ATTACKTYPE_RECOVER)
 			{
 				OpponentRecovering(lOpponentAttackPuppetState);
 				return;
 			}
 		}
 		
-		if (mOpponentCurrentState.stateType == 2)
+		if (mOpponentCurrentState.stateType == PuppetState.BLOCK)
 		{
 			BlockPuppetState lOpponentBlockPuppetState = (BlockPuppetState) mOpponentCurrentState;
 
 			Debug.Log("Blockin");
-			if (lOpponentBlockPuppetState.blockType == 1)
+			if (lOpponentBlockPuppetState.blockType == BlockPuppetState.BLOCK_HIGH)
 			{
 				Debug.Log("OpponentBlocking");
 				OpponentBlocking();
@@ -112,7 +112,7 @@ public class AIPuppetController : PuppetController
 		}
 
 
-		if (mOpponentCurrentState.stateType == 8)
+		if (mOpponentCurrentState.stateType == PuppetState.FALL)
 		{
 			OpponentDown();
 			return;

@@ -4,6 +4,6 @@ public class WolfBlockLowState: BlockLowPuppetState
 {
 	private void Start ()
 	{
-		mBlockType = 2;
+		mBlockType = BLOCK_LOW;
 	}
 }

@@ -4,6 +4,6 @@ public class WolfBlockState : BlockPuppetState
 {
 	void Start ()
 	{
-		mBlockType = 1;
+		mBlockType = BLOCK_HIGH;
 	}
 }

@@ -11,7 +11,7 @@ public class Wolf_Claw : Attack
 		this.mKnockback = new Vector3(-5, 0, 0);
 		mDamage = 2;
 		mPriority = 10;
-		mAttackType = 1;
+		mAttackType = ATTACKTYPE_HIGH;
 		mStunLength = 15;
         mAttacking = true;		
     }

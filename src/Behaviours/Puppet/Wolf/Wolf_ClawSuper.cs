@@ -11,7 +11,7 @@ public class Wolf_ClawSuper : Attack
 		this.mKnockback = new Vector3(65, -10, 0);
 		mDamage = 7;
 		mPriority = 1;
-		mAttackType = 1;
+		mAttackType = ATTACKTYPE_HIGH;
 		mStunLength = 15;
 		mKnockdown = true;
         mAttacking = true;		

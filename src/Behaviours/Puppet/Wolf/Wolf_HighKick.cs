@@ -8,7 +8,7 @@ public class Wolf_HighKick : Attack
     
     public override void Setup()
     {
-		mAttackType = 1;
+		mAttackType = ATTACKTYPE_HIGH;
 		mKnockback = new Vector3(50, 40, 0);
 		mDamage = 4;
 		mPriority = 1;

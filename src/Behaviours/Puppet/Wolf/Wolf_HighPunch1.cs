@@ -11,7 +11,7 @@ public class Wolf_HighPunch1 : Attack
 		this.mKnockback = new Vector3(20, 20, 0);
 		mDamage = 2;
 		mPriority = 1;
-		mAttackType = 1;
+		mAttackType = ATTACKTYPE_HIGH;
 		mStunLength = 25;
         mAttacking = true;
     }

@@ -11,7 +11,7 @@ public class Wolf_HighPunch2 : Attack
 		mKnockback = new Vector3(5, 20, 0);
 		mDamage = 2;
 		mPriority = 1;
-		mAttackType = 1;
+		mAttackType = ATTACKTYPE_HIGH;
 		mStunLength = 15;
         mAttacking = true;
     }

@@ -11,7 +11,7 @@ public class Wolf_HighPunch3 : Attack
 		mKnockback = new Vector3(50, -10, 0);
 		mDamage = 4;
 		mPriority = 1;
-		mAttackType = 1;
+		mAttackType = ATTACKTYPE_HIGH;
 		mStunLength = 15;
 		mKnockdown = true;
         mAttacking = true;

@@ -9,7 +9,7 @@ public class Wolf_JumpKick : Attack
     public override void Setup()
     {
 		mKnockback = new Vector3(50, 40, 0);
-		mAttackType = 3;
+		mAttackType = ATTACKTYPE_AIR;
 		mDamage = 7;
 		mPriority = 1;
 		mStunLength = 25;

@@ -8,7 +8,7 @@ public class Wolf_JumpPunch : Attack
     
     public override void Setup()
     {
-		mAttackType = 3;
+		mAttackType = ATTACKTYPE_AIR;
 		mKnockback = new Vector3(30, 40, 0);
 		mDamage = 4;
 		mPriority = 1;

@@ -11,7 +11,7 @@ public class Wolf_Lantern : Attack
 		this.mKnockback = new Vector3(35, 0, 0);
 		mDamage = 0;
 		mPriority = 10;
-		mAttackType = 1;
+		mAttackType = ATTACKTYPE_HIGH;
 		mStunLength = 15;
         mAttacking = true;		
     }

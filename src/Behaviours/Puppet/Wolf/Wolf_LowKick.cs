@@ -11,7 +11,7 @@ public class Wolf_LowKick : Attack
 		mKnockback = new Vector3(40, 30, 0);
 		mDamage = 2;
 		mPriority = 1;
-		mAttackType = 2;
+		mAttackType = ATTACKTYPE_LOW;
 		mStunLength = 20;
 		mKnockdown = true;
         mAttacking = true;

@@ -11,9 +11,9 @@ public class Wolf_LowPunch : Attack
 		mKnockback = new Vector3(20,20,0); 
 		mDamage = 2;
 		mPriority = 1;
-		mAttackType = 1;
+		mAttackType = ATTACKTYPE_HIGH;
 		mStunLength = 25;
-		mAttackType = 1;
+		mAttackType = ATTACKTYPE_HIGH;
         mAttacking = true;
 		mComboChain = 0;
     }

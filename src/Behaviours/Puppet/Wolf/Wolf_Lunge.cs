@@ -8,7 +8,7 @@ public class Wolf_Lunge : Attack
     
     public override void Setup()
     {
-		mAttackType = 7;
+		mAttackType = ATTACKTYPE_SUPER;
 		mKnockback = new Vector3(60, 40, 0);
 		mDamage = 30;
 		mPriority = 1;

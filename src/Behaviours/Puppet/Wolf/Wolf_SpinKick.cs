@@ -12,7 +12,7 @@ public class Wolf_SpinKick : Attack
 		mDamage = 4;
 		mPriority = 1;
 		mStunLength = 25;
-		mAttackType = 1;
+		mAttackType = ATTACKTYPE_HIGH;
 		mKnockdown = true;
         mAttacking = true;
 		mAntiAir = true;

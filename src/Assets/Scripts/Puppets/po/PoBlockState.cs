@@ -3,6 +3,6 @@ using UnityEngine;
 public class PoBlockState : BlockPuppetState {
 	public override void Enter () {
 		base.Enter ();
-		mBlockType = 1;
+		mBlockType = BLOCK_HIGH;
 	}
 }

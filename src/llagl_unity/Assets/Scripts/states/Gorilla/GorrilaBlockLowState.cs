@@ -4,6 +4,6 @@ public class GorrilaBlockLowState : BlockLowPuppetState
 {
 	private void Start()
 	{
-		mBlockType = 2;
+		mBlockType = BLOCK_LOW;
 	}
 }

@@ -4,6 +4,6 @@ public class GorrilaBlockState : BlockPuppetState
 {
 	private void Start()
 	{
-		mBlockType = 1;
+		mBlockType = BLOCK_HIGH;
 	}
 }

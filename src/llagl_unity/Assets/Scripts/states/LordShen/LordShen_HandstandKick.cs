@@ -12,7 +12,7 @@ public class LordShen_HandstandKick : AttackSuper
 		mDamage = 35;
 		mPriority = 10;
 		mStunLength = 25;
-		mAttackType = 7;
+		mAttackType = ATTACKTYPE_SUPER;
 		mKnockdown = true;
 		mAttacking = true;
 		mAntiAir = true;

@@ -7,7 +7,7 @@ public class LordShen_HighKick : Attack
 	
 	public override void Setup()
 	{
-		mAttackType = 1;
+		mAttackType = ATTACKTYPE_HIGH;
 		mKnockback = new Vector3(15, 40, 0);
 		mDamage = 7;
 		mPriority = 1;

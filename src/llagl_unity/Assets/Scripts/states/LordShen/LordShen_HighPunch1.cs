@@ -9,7 +9,7 @@ public class	LordShen_HighPunch1	: Attack
 		mKnockback = new Vector3(20, 30, 0);
 		mDamage = 7;
 		mPriority = 10;
-		mAttackType = 1;
+		mAttackType = ATTACKTYPE_HIGH;
 		mStunLength = 15;
 		mAttacking = true;
 	}
