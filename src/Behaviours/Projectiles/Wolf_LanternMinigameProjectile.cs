@@ -74,7 +74,7 @@ public class Wolf_LanternMinigameProjectile : Projectile
 	
 	protected override void OnHitOpponent(Puppet aCollidingPuppet)
 	{
-		if (aCollidingPuppet.currentState.stateType == PuppetState.System_Attack)
+		if (aCollidingPuppet.currentState.stateType == PuppetState.ATTACK)
 		{
 			AttackPuppetState state = (AttackPuppetState) aCollidingPuppet.currentState;
 			if (state.currentFrameNumber > 4 && state.currentFrameNumber < state.stateAnimationLength - 7)
@@ -89,7 +89,7 @@ public class Wolf_LanternMinigameProjectile : Projectile
 				base.OnHitOpponent(aCollidingPuppet);
 			}
 		}
-		else if (aCollidingPuppet.currentState.stateType == PuppetState.System_JumpMove)
+		else if (aCollidingPuppet.currentState.stateType == PuppetState.JUMPING)
 		{
 			JumpMovePuppetState state = (JumpMovePuppetState) aCollidingPuppet.currentState;
 			if (state.isAttacking)

@@ -156,8 +156,7 @@ public class PuppetCommands : MonoBehaviour
 	
 	static string GetKeyPressCode(int aKeyCode)
 	{
-		int i = aKeyCode;
-		switch (i) 
+		switch (aKeyCode) 
 		{
 			case KEY_BLANK: 
 				return "KEY_BLANK";

@@ -30,15 +30,15 @@ public class KeyboardPuppetController : PuppetController
 	{
 		mReducedKeyboardCommandList = new ArrayList();
 		
-		int lCounter = -99;
+		int lLastKeyCode = -99;
 		for (int i = 0; i < mKeyboardCommandList.Count; i++)
 		{
-			int lKeyboardCommandListCount = (int)mKeyboardCommandList[i];
+			int lKeyCode = (int)mKeyboardCommandList[i];
 			
-			if (lCounter != lKeyboardCommandListCount)
+			if (lLastKeyCode != lKeyCode)
 			{
-				lCounter = (int)mKeyboardCommandList[i];
-				mReducedKeyboardCommandList.Add(lCounter);
+				lLastKeyCode = lKeyCode;
+				mReducedKeyboardCommandList.Add(lLastKeyCode);
 			}
 		}
 		

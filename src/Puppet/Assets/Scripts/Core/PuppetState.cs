@@ -16,8 +16,6 @@ public class PuppetState : BasicState
 	
 	public const int PUPPETSTATE_AIR = JUMPING;
 	public const int PUPPETSTATE_MOVE = MOVE;
-	public const int System_Attack = ATTACK;
-	public const int System_JumpMove = JUMPING;
 	
 	public string animationName;
 	public int stateAnimationLength = 30;

@@ -16,8 +16,7 @@ public class AttackProjectile : Attack
     {
         get
         {
-            AttackProjectile attackProjectile = ScriptableObject.CreateInstance("AttackProjectile") as AttackProjectile;
-            return attackProjectile;
+            return ScriptableObject.CreateInstance("AttackProjectile") as AttackProjectile;
         }
     }
 }

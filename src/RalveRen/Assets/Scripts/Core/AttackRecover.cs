@@ -15,8 +15,7 @@ public class AttackRecover : Attack
     static public AttackRecover ATTACKRECOVER
     {
         get {
-            AttackRecover attackRecover = ScriptableObject.CreateInstance("AttackRecover") as AttackRecover;
-            return attackRecover;
+            return ScriptableObject.CreateInstance("AttackRecover") as AttackRecover;
         }
     }
 }

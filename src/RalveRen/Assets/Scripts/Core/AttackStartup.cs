@@ -15,8 +15,7 @@ public class AttackStartup : Attack
     static public AttackStartup ATTACKSTARTUP
     {
         get {
-            AttackStartup attackStartup = ScriptableObject.CreateInstance("AttackStartup") as AttackStartup;
-            return attackStartup;
+            return ScriptableObject.CreateInstance("AttackStartup") as AttackStartup;
         }
     }
 }
