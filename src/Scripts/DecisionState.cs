@@ -41,7 +41,7 @@ public class DecisionState : KungFuFightState
     protected int mCurrentCount;
     protected Puppet mWinningPuppet;
     protected Puppet mLosingPuppet;
-    protected int mState = 0;
+    protected int mState = STATE_SLOWMO;
     protected int mTimeLeft;
     protected int mRounds;
     public Puppet leftPuppet 
@@ -99,7 +99,7 @@ public class DecisionState : KungFuFightState
         mLeftPuppet = ((KungFuFightWorld)KungFuFightWorld.INSTANCE).leftPuppet;
         mRightPuppet = ((KungFuFightWorld)KungFuFightWorld.INSTANCE).rightPuppet;
         mCurrentCount  = 0;
-        mState = 0;
+        mState = STATE_SLOWMO;
 
         mRounds++;
         mTimeLeft = ((GameplayState)GetComponent(typeof(GameplayState))).timeLeft;
@@ -208,7 +208,7 @@ public class DecisionState : KungFuFightState
         mCurrentCount++;
         switch(mState)
         {
-            case 0:
+            case STATE_SLOWMO:
                 if(mCurrentCount == 7)
                 {
                     Time.timeScale = 1;
@@ -217,14 +217,14 @@ public class DecisionState : KungFuFightState
 
                     mWinningPuppet.ChangeDirection(-1);
                     mCurrentMessage.AnimateIn();
-                    mState = 1;
+                    mState = STATE_SHOWMESSAGES;
 
                     mLosingPuppet.Command("Lose");
                     mWinningPuppet.Command("Win");
                 }
             break;
 
-            case 1:
+            case STATE_SHOWMESSAGES:
                 UpdateCamera();
                 if(mCurrentCount == messageDisplayTime + 20)
                 {

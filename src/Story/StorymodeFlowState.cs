@@ -143,7 +143,7 @@ public class StorymodeFlowState : KungFuFightState
 	
 	public override void Enter ()
 	{
-		Globals.CHANGETRACK(1);
+		Globals.CHANGETRACK(KungFuMusic.TRACK_STORYMODE);
 		
 		FadeInState fadeInState = (FadeInState)GetComponent(typeof(FadeInState));
 		blackScreen = fadeInState.blackScreen;

@@ -358,7 +358,7 @@ public class GameplayState_Tutorial : GameplayState
     protected void OnPressedTrySuper()
     {
         tutorialMessage.AnimateOut();
-        mLeftPuppet.super = 100;
+        mLeftPuppet.super = Puppet.MAX_SUPER;
         mPaused = false;
         ListenForPuppetAction("OnPuppetSupered");
     }

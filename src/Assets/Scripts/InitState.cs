@@ -47,7 +47,7 @@ public class InitState : KungFuFightState
 
     protected void Initialize()
     {
-        Globals.CHANGETRACK(0);
+        Globals.CHANGETRACK(KungFuMusic.TRACK_GAMEMUSIC);
         if(mInititilized)
         {
             return;

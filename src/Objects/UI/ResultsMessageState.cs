@@ -80,7 +80,7 @@ public class ResultsMessageState : KungFuFightState
 
 	public override void Enter ()
 	{
-		Globals.CHANGETRACK(0);
+		Globals.CHANGETRACK(KungFuMusic.TRACK_GAMEMUSIC);
 		
 		mActionsController = (ActionsController)GetComponent(typeof(ActionsController));		
 		

@@ -28,7 +28,7 @@ public class ShowFightMessageState : KungFuFightState {
 		audio.clip = bellSound;
 		audio.Play();
 		
-		Globals.CHANGETRACK(2);
+		Globals.CHANGETRACK(KungFuMusic.TRACK_FIGHTMUSC);
 		
 		fightMessage.AnimateOut();
 		fightMessage.AddEventListener(this, "OnFightAnimatedOut", "onTransitionOutFinished");

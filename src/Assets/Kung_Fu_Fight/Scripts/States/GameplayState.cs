@@ -249,7 +249,7 @@ public class GameplayState : KungFuFightState
 		JumpMovePuppetState jumpingPuppetAState = (JumpMovePuppetState)aJumpingPuppet.currentState;			
 		SphereCastHit hit = sphereCastPuppetFistsOnPuppet(aJumpingPuppet, chillingPuppet);
 		
-		if(jumpingPuppetAState.isAttacking && hit.hit && chillingPuppet.currentState.stateType != 8){
+		if(jumpingPuppetAState.isAttacking && hit.hit && chillingPuppet.currentState.stateType != PuppetState.FALL){
 			Attack currentAttack = jumpingPuppetAState.currentAttack;
 			bool hitIt = chillingPuppet.WillHit(currentAttack);
 			if(hitIt){
@@ -333,16 +333,16 @@ public class GameplayState : KungFuFightState
 		
 		Attack currentAttack = attackState.currentAttackFrameData;
 		if(currentAttack.attacking && hit.hit){
-			if(currentAttack.attackType == Attack.SWEEP){
+			if(currentAttack.attackType == Attack.ATTACKTYPE_LOW){
 				ProcessHit(puppetAttacking, puppetBlocking, currentAttack, hit);
-			}else if(currentAttack.attackType == Attack.KICK){
-				if(blockState.blockType == 1){
+			}else if(currentAttack.attackType == Attack.ATTACKTYPE_AIR){
+				if(blockState.blockType == BlockPuppetState.BLOCK_HIGH){
 					ProcessBlock(puppetAttacking, puppetBlocking, currentAttack, hit);
 				}else{
 					ProcessHit(puppetAttacking, puppetBlocking, currentAttack, hit);
 				}
-			}else if(currentAttack.attackType == Attack.FIST){
-				if(blockState.blockType == Attack.FIST){
+			}else if(currentAttack.attackType == Attack.ATTACKTYPE_HIGH){
+				if(blockState.blockType == BlockPuppetState.BLOCK_HIGH){
 					ProcessBlock(puppetAttacking, puppetBlocking, currentAttack, hit);
 				}else{
 					ProcessHit(puppetAttacking, puppetBlocking, currentAttack, hit);

@@ -37,7 +37,7 @@ public class GameplayState_PlayerVsMinigame_Destroy : GameplayState
 		
 		StartFlow();
 		
-		mLeftPuppet.health = 100;
+		mLeftPuppet.health = Puppet.MAX_HEALTH;
 		mRightPuppet.health = 5;
 		mLeftPuppet.Command("Blank");
 		mRightPuppet.Command("Blank");

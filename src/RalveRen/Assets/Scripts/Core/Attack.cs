@@ -10,10 +10,6 @@ public class Attack : ScriptableEventDispatcher
     public const int ATTACKTYPE_PROJECTILE = 6;
     public const int ATTACKTYPE_SUPER = 7;
     
-    public const int FIST = ATTACKTYPE_HIGH;
-    public const int KICK = ATTACKTYPE_AIR;
-    public const int SWEEP = ATTACKTYPE_LOW;
-    
     public const float DAMAGE_LIGHT = 2.0f;
     public const float DAMAGE_MEDIUM = 4.0f;
     public const float DAMAGE_HIGH = 7.0f;
