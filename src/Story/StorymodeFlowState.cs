@@ -152,7 +152,7 @@ public class StorymodeFlowState : KungFuFightState
 		rightPuppet.ChangeDirection(1);		
 		
 		Transform nb = popup.transform.Find("Button_Next");
-		messageText = (GUIText)(popup.transform.Find("Text_TextBlock")).guiText;
+		messageText = popup.transform.Find("Text_TextBlock").guiText;
 		nextButton = (UIButton)nb.GetComponent(typeof(UIButton));
 		
 		NextState();

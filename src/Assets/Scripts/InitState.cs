@@ -23,8 +23,8 @@ public class InitState : KungFuFightState
     public override void Enter()
     {
         Globals.GAMEMODE = gameMode;
-        KungFuFightWorld kFFState = (KungFuFightWorld)GetComponent(typeof(KungFuFightWorld));
-        gameHud = (HUD)kFFState.hud.GetComponent(typeof(HUD));
+        KungFuFightWorld world = (KungFuFightWorld)GetComponent(typeof(KungFuFightWorld));
+        gameHud = (HUD)world.hud.GetComponent(typeof(HUD));
         Initialize();
         gameHud.SetLeftHealth(100);
         gameHud.SetRightHealth(100);
@@ -56,10 +56,10 @@ public class InitState : KungFuFightState
         Hashtable gameInfo = Globals.GETCURRENTLEVELINFO;
         Hashtable playerInfo = (Hashtable)gameInfo["Player"];
         Hashtable opponentInfo = (Hashtable)gameInfo["Opponent"];
-        gameHud.SetLeftIcon((Texture2D)(UnityEngine.Object)Resources.Load((string)playerInfo["2DIconName"]));
-        gameHud.SetRightIcon((Texture2D)(UnityEngine.Object)Resources.Load((string)opponentInfo["2DIconName"]));
-        gameHud.SetLeftName((Texture2D)(UnityEngine.Object)Resources.Load((string)playerInfo["NameTexture"]));
-        gameHud.SetRightName((Texture2D)(UnityEngine.Object)Resources.Load((string)opponentInfo["NameTexture"]));
+        gameHud.SetLeftIcon((Texture2D)Resources.Load((string)playerInfo["2DIconName"]));
+        gameHud.SetRightIcon((Texture2D)Resources.Load((string)opponentInfo["2DIconName"]));
+        gameHud.SetLeftName((Texture2D)Resources.Load((string)playerInfo["NameTexture"]));
+        gameHud.SetRightName((Texture2D)Resources.Load((string)opponentInfo["NameTexture"]));
         GameObject leftP = AddLeftPuppet((string)playerInfo["PrefabLocation"]);
         mLeftPuppet = (Puppet)leftP.GetComponent("Puppet");
         GameObject rightP = AddRightPuppet((string)opponentInfo["PrefabLocation"]);
@@ -72,13 +72,11 @@ public class InitState : KungFuFightState
 
     protected virtual GameObject AddLeftPuppet(string mPuppet)
     {
-        GameObject characterObject = (GameObject)MonoBehaviour.Instantiate((UnityEngine.Object)(GameObject)Resources.Load(mPuppet), leftPuppetStartLocation.position, Quaternion.Euler(new Vector3(0f, 90f, 0f)));
-        return characterObject;
+        return (GameObject)MonoBehaviour.Instantiate((GameObject)Resources.Load(mPuppet), leftPuppetStartLocation.position, Quaternion.Euler(new Vector3(0f, 90f, 0f)));
     }
 
     protected virtual GameObject AddRightPuppet(string mPuppet)
     {
-        GameObject characterObject = (GameObject)MonoBehaviour.Instantiate((UnityEngine.Object)(GameObject)Resources.Load(mPuppet), rightPuppetStartLocation.position, Quaternion.Euler(new Vector3(0f, 90f, 0f)));
-        return characterObject;
+        return (GameObject)MonoBehaviour.Instantiate((GameObject)Resources.Load(mPuppet), rightPuppetStartLocation.position, Quaternion.Euler(new Vector3(0f, 90f, 0f)));
     }
 }

@@ -101,17 +101,17 @@ public class ResultsMessageState : KungFuFightState
 		mPlayAgainButton = (UIButton)resultsMessage.transform.Find("Button_PlayAgain").GetComponent(typeof(UIButton));
 		
 		mRoundScore = mDecisionState.leftPuppet.score;
-		mTimeLeftPoints = (int)mDecisionState.timeLeft * 100;
+		mTimeLeftPoints = mDecisionState.timeLeft * 100;
 		mLifeLeftPoints = (int)mDecisionState.leftPuppet.health * 100;
 		mCurrentScore = Globals.PLAYER_SCORE;
 		mTotalScore = Globals.PLAYER_SCORE;
 		
-		mTextCurrentScoreNumber = (GUIText)resultsMessage.transform.Find("Text_CurrentScoreNumber").guiText;
-		mTextLifeLeftNumber = (GUIText)resultsMessage.transform.Find("Text_LifeLeftNumber").guiText;
-		mTextTimeLeftNumber = (GUIText)resultsMessage.transform.Find("Text_TimeLeftNumber").guiText;
-		mTextHeader = (GUIText)resultsMessage.transform.Find("Text_Header").guiText;
-		mTextTotalScoreNumber = (GUIText)resultsMessage.transform.Find("Text_TotalScoreNumber").guiText;
-		mTextRoundScoreNumber = (GUIText)resultsMessage.transform.Find("Text_RoundScoreNumber").guiText;
+		mTextCurrentScoreNumber = resultsMessage.transform.Find("Text_CurrentScoreNumber").guiText;
+		mTextLifeLeftNumber = resultsMessage.transform.Find("Text_LifeLeftNumber").guiText;
+		mTextTimeLeftNumber = resultsMessage.transform.Find("Text_TimeLeftNumber").guiText;
+		mTextHeader = resultsMessage.transform.Find("Text_Header").guiText;
+		mTextTotalScoreNumber = resultsMessage.transform.Find("Text_TotalScoreNumber").guiText;
+		mTextRoundScoreNumber = resultsMessage.transform.Find("Text_RoundScoreNumber").guiText;
 
 		mTextCurrentScoreNumber.text = mCurrentScore.ToString();
 		mTextLifeLeftNumber.text = mLifeLeftPoints.ToString();

@@ -44,7 +44,7 @@ public class Cutscene : MonoBehaviour
 
     private void OnAnimateOut(EventObject eo)
     {
-        Hashtable levelInfo = Globals.GETCURRENTLEVELINFO as Hashtable;
+        Hashtable levelInfo = Globals.GETCURRENTLEVELINFO;
         Hashtable stage = levelInfo["Stage"] as Hashtable;
         Globals.LOADSCENE( stage["StageName"] as string );
     }

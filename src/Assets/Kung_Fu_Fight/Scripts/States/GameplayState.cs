@@ -58,14 +58,14 @@ public class GameplayState : KungFuFightState
 	protected virtual void CalculateCamera(){
 		float diferenceBetweenPuppets = 0;
 		diferenceBetweenPuppets = (mLeftPuppet.position).x - mRightPuppet.position.x;
-		float mCameraZ = mLeftPuppet.position.x - ((mLeftPuppet.position).x - mRightPuppet.position.x)/2;
+		float cameraX = mLeftPuppet.position.x - ((mLeftPuppet.position).x - mRightPuppet.position.x)/2;
 		mCameraTargetYMeanPosition = ((mLeftPuppet.position).y + mRightPuppet.position.y)/2 + mCameraTargetYOffset;
 		
 		if(mCameraTargetYMeanPosition < mCameraTargetYOffset){
 			mCameraTargetYMeanPosition = mCameraTargetYOffset;
 		}
 		
-		mCameraXMeanPosition = mCameraZ;
+		mCameraXMeanPosition = cameraX;
 		mCameraZPosition = Mathf.Abs(diferenceBetweenPuppets);
 	}
 	protected virtual void UpdateCamera(){
@@ -137,9 +137,9 @@ public class GameplayState : KungFuFightState
 		}
 	}
 	protected virtual void CheckDirection(Puppet puppetA, Puppet puppetB){
-		float stunForceFactor = puppetA.characterController.radius + puppetB.characterController.radius + 1.8f;
+		float minimumDistance = puppetA.characterController.radius + puppetB.characterController.radius + 1.8f;
 		float distance = Mathf.Abs(puppetA.position.x - puppetB.position.x);
-		if(distance < stunForceFactor && puppetA.currentState.stateType != PuppetState.JUMPING && puppetB.currentState.stateType != PuppetState.JUMPING){
+		if(distance < minimumDistance && puppetA.currentState.stateType != PuppetState.JUMPING && puppetB.currentState.stateType != PuppetState.JUMPING){
 			puppetA.velocity.x += 3*puppetA.direction;
 			puppetB.velocity.x += 3*puppetB.direction;
 		}
@@ -251,8 +251,7 @@ public class GameplayState : KungFuFightState
 		
 		if(jumpingPuppetAState.isAttacking && hit.hit && chillingPuppet.currentState.stateType != PuppetState.FALL){
 			Attack currentAttack = jumpingPuppetAState.currentAttack;
-			bool hitIt = chillingPuppet.WillHit(currentAttack);
-			if(hitIt){
+			if(chillingPuppet.WillHit(currentAttack)){
 				ProcessHit(aJumpingPuppet, chillingPuppet, currentAttack, hit);
 			}else{
 				ProcessBlock(aJumpingPuppet, chillingPuppet, currentAttack, hit);				
@@ -366,8 +365,7 @@ public class GameplayState : KungFuFightState
 		puppetHitting.score += (int)Mathf.Round(attack.damage*30);
 		puppetBeingHit.IncommingHit(attack);
 		attack.ProcessHit(puppetHitting, puppetBeingHit);
-		Vector3 effectPosition = sch.worldPosition;
-		Object.Instantiate(connectedHitPrefab, effectPosition, Quaternion.identity);
+		Object.Instantiate(connectedHitPrefab, sch.worldPosition, Quaternion.identity);
 		UpdateHealthBars();
 		Time.timeScale = 0.08f;
 		Invoke("RestoreTime", 0.022f);
